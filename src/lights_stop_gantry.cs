@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class lights_stop_gantry : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		GameObject temp1 = GameObject.Find ("Main Camera").gameObject;
+		game_script tempgs = temp1.GetComponent<game_script>();
+
+		// The light sits two levels below the vehicle root, so it shows only for the selected
+		// vehicle.
+		if (transform.parent.parent.gameObject == tempgs.vehicles [tempgs.vehicleindex]) {
+			transform.Find("Light").gameObject.SetActive(true);
+		} else {
+			transform.Find ("Light").gameObject.SetActive(false);
+		}
+	}
+}
