@@ -34,7 +34,8 @@ public static class Program
         return 0;
     }
 
-    // Runs one typed command; every command but wait, show and prefs lets one frame pass after it.
+    // Runs one typed command; every command but wait, show and prefs lets one frame pass after it,
+// and a contact that starts two, so that a physics step (0.02 s) sends its first stay.
     public static void Command(string line)
     {
         string[] w = line.Replace("\"", "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -67,10 +68,11 @@ public static class Program
                     GameObject[] two = Two(speed ? rest.Take(rest.Length - 2).ToArray() : rest);
                     Vector2 v = speed ? new Vector2(Number(rest[rest.Length - 2]), Number(rest[rest.Length - 1])) : new Vector2(0f, 0f);
                     Host.Collide(two[0], two[1], v);
+                    Host.Frame();
                     break;
                 }
             case "part": { GameObject[] two = Two(rest); Host.Part(two[0], two[1]); break; }
-            case "enter": { GameObject[] two = Two(rest); Host.Enter(two[0], two[1]); break; }
+            case "enter": { GameObject[] two = Two(rest); Host.Enter(two[0], two[1]); Host.Frame(); break; }
             case "stay": { GameObject[] two = Two(rest); Host.Stay(two[0], two[1]); break; }
             case "exit": { GameObject[] two = Two(rest); Host.Exit(two[0], two[1]); break; }
             case "particles":
@@ -87,19 +89,18 @@ public static class Program
     static bool IsNumber(string s) { float f; return float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out f); }
     static float Number(string s) { return float.Parse(s, NumberStyles.Float, CultureInfo.InvariantCulture); }
 
-    // An object's name, then child names: Canvas/Buttons/Play. Null when there is none.
+    // An object's name, then child names: Canvas/Buttons/Play; of two with one name, the shown
+    // one. Null when there is none.
     public static GameObject Lookup(string path)
     {
         string[] names = path.Split('/');
-        GameObject root = Host.Roots.Where(g => g.name == names[0]).OrderBy(g => g.activeSelf ? 0 : 1).FirstOrDefault();
-        if (root == null) return null;
-        Transform t = root.transform;
+        GameObject at = Host.Roots.Where(g => g.name == names[0]).OrderBy(g => g.activeSelf ? 0 : 1).FirstOrDefault();
         foreach (string n in names.Skip(1))
         {
-            t = t.Find(n);
-            if (t == null) return null;
+            if (at == null) return null;
+            at = at.transform.Cast<Transform>().Select(t => t.gameObject).Where(g => g.name == n).OrderBy(g => g.activeSelf ? 0 : 1).FirstOrDefault();
         }
-        return t.gameObject;
+        return at;
     }
 
     static GameObject Find(string path)
