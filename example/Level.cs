@@ -16,11 +16,11 @@ class Level
     public game_script game;
     public GameObject[] vehicles;
 
-    // The parts of each kind of vehicle: name=kind, where a kind is
-    // hinge, slider, wheel, hoist (DistanceJoint2D and linerendererclass), hook, cannon or cement.
+    // The parts of each kind of vehicle: name=kind, where a kind is hinge, slider, wheel, hoist
+    // (DistanceJoint2D and linerendererclass), hook, cannon, cement or rope (from body to hook).
     static readonly Dictionary<string, string> parts = new Dictionary<string, string>
     {
-        ["Tower Crane"] = "arm=slider body=hoist hook=hook",
+        ["Tower Crane"] = "arm=slider body=hoist hook=hook rope=rope",
         ["Gantry Crane"] = "leg1=slider body=hoist hook/jointpoint1=hook hook/jointpoint2=hook",
         ["Telescopic Crane"] = "body1=hinge mainboom=slider body2=hoist body=hook wheel1=wheel wheel2=wheel",
         ["Self Loading Crane"] = "cab=hinge mainboom=slider pulley=hoist body=hook wheel1=wheel wheel2=wheel",
@@ -61,6 +61,13 @@ class Level
         foreach (string spec in PartsOf(kind).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
         {
             string[] p = spec.Split('=');
+            if (p[1] == "rope")
+            {
+                var line = Obj(p[0], v, typeof(LineRenderer)).AddComponent<rope>();
+                line.initialpoint = v.transform.Find("body").gameObject;
+                line.finalpoint = v.transform.Find("hook").gameObject;
+                continue;
+            }
             GameObject part = Part(v, p[0]);
             switch (p[1])
             {
@@ -156,6 +163,14 @@ class Level
         return e;
     }
 
+    // A child with the given script and a child of its own that the script shows and hides.
+    public static T Lamp<T>(GameObject parent, string name, string lamp) where T : Component
+    {
+        GameObject go = Obj(name, parent);
+        Obj(lamp, go, typeof(SpriteRenderer));
+        return go.AddComponent<T>();
+    }
+
     public GameObject Checkpoint(float x, string text)
     {
         GameObject c = Obj("checkpoint", objects, typeof(BoxCollider2D)).At(x, 0f);
@@ -191,8 +206,14 @@ class Level
         UI("time", timer, typeof(Text));
         Sound(timer, 1f);
         timer.AddComponent<Timer>();
-        UI("joystick", controls, typeof(Image));
+        GameObject stick = UI("joystick", controls, typeof(Image));
         UI("head", controls, typeof(Image), typeof(Joystick));
+        Obj("up", stick, typeof(BoxCollider2D), typeof(joystick_axis)).GetComponent<BoxCollider2D>().isTrigger = true;
+        GameObject bar = UI("scrollbar", controls, typeof(Scrollbar)).At(1240f, 144f);
+        ((RectTransform)bar.transform).sizeDelta = new Vector2(20f, 144f);
+        var axis = bar.AddComponent<InputAxisScrollbar>();
+        axis.axis = "Vertical";
+        bar.GetComponent<Scrollbar>().onValueChanged.AddListener(axis.HandleInput);
 
         GameObject pause = UI("Pause Menu", canvas);
         UI("background", pause, typeof(Image));

@@ -11,7 +11,9 @@ static class Levels
         Host.Scene("City_Level_2", CheckpointLevel);
         Host.Scene("City_Level_3", FireLevel);
         Host.Scene("City_Level_4", ArrangeLevel);
+        Host.Scene("City_Level_8", Yard);
         Host.Scene("City_Level_15", () => CraneLevel("City_Level_15", false));
+        Host.Scene("Docks_Level_6", Harbour);
     }
 
     static readonly string[] craneBriefing = Level.Briefing(
@@ -27,6 +29,7 @@ static class Levels
     {
         var level = new Level(name, new[] { "Tower Crane" }, craneBriefing);
         GameObject crate = level.Thing("Crate", 5f, -3f);
+        level.Thing("platform", 20f, -4f);
         level.Thing("zone", 40f, -4f, typeof(fill_detector)).GetComponent<fill_detector>().objects = new[] { crate };
         level.game.usegobjectsfilldetector = true;
         level.game.usenocheckpointfilldetector = true;
@@ -117,5 +120,72 @@ static class Levels
         g.intermediatearrangestringrussiantext = "Оба на месте. Отлично!";
         g.useintermediatearrangearrow = true;
         g.arrangedirection = false;
+    }
+
+    // A building yard of five vehicles: lights, sirens, a locomotive, a concrete pit, and a pipe
+    // to set down with the self-loading crane.
+    static void Yard()
+    {
+        var level = new Level("City_Level_8", new[] { "Police Car", "Excavator", "Self Loading Crane", "Cement Truck", "Locomotive" }, Level.Briefing(
+            "Set the pipe down in the yard with the self-loading crane.",
+            "Coloque o cano no pátio com o guindaste autocarregável.",
+            "Deja la tubería en el patio con la grúa autocargante.",
+            "Setze das Rohr mit dem Ladekran im Hof ab.",
+            "Letakkan pipa di halaman dengan derek muat sendiri.",
+            "Опустите трубу во двор краном-манипулятором."));
+        level.game.xmax = 78f;
+        GameObject[] v = level.vehicles;
+        Level.Lamp<lights_stop_police>(v[0], "lights", "Light");
+        v[0].AddComponent<police_sound>().policesound = Build.Sound(v[0], 3f, true);
+        v[1].transform.localScale = new Vector3(-1f, 1f, 1f);
+        GameObject excavatorBody = v[1].transform.Find("body").gameObject;
+        Level.Lamp<lights_stop_gantry>(excavatorBody, "lights", "Light");
+        Level.Lamp<orange_blink>(excavatorBody, "blinker", "orange_light");
+        GameObject horn = Build.Obj("horn", v[4]);
+        Build.Sound(horn, 4f);
+        horn.AddComponent<locomotive>();
+        GameObject rig = Build.Obj("rig", v[2], typeof(SliderJoint2D));
+        rig.GetComponent<SliderJoint2D>().limits = new JointTranslationLimits2D { min = 0f, max = 3f };
+        var load = rig.AddComponent<selfloading>();
+        load.move = true;
+        load.direction = 1;
+
+        GameObject pipe = level.Thing("Pipe", 42f, -3f);
+        level.Thing("zone", 50f, -4f, typeof(fill_detector)).GetComponent<fill_detector>().objects = new[] { pipe };
+        level.game.usegobjectsfilldetector = true;
+        level.game.usenocheckpointfilldetector = true;
+
+        GameObject pit = level.Thing("pit", 66f, -4f);
+        GameObject concrete = Build.Obj("concrete", pit, typeof(BoxCollider2D)).At(0f, -1f);
+        var stopper = Build.Obj("stopper", pit, typeof(BoxCollider2D)).At(0f, 0.5f).AddComponent<concrete_pit_stopper>();
+        stopper.detector = concrete;
+        var fill = pit.AddComponent<concrete_pit>();
+        fill.concrete = concrete;
+        fill.concrete_stopper = stopper.gameObject;
+    }
+
+    // A harbour: the tug boat moves only while chosen, the cargo helicopter's hook holds the
+    // tug's towing eye, and the bridge opens when chosen.
+    static void Harbour()
+    {
+        var level = new Level("Docks_Level_6", new[] { "Tug Boat", "Cargo Helicopter", "Bascule Bridge" }, Level.Briefing(
+            "Lift the tug boat's towing eye with the helicopter and bring it to the berth.",
+            "Levante o olhal do rebocador com o helicóptero e leve-o ao cais.",
+            "Levanta el gancho del remolcador con el helicóptero y llévalo al muelle.",
+            "Hebe die Schleppöse des Schleppers mit dem Hubschrauber an und bring sie zum Liegeplatz.",
+            "Angkat cincin tarik kapal tunda dengan helikopter dan bawa ke dermaga.",
+            "Поднимите буксирную проушину вертолётом и доставьте её к причалу."));
+        GameObject[] v = level.vehicles;
+        v[0].AddComponent<Docks_Level_6>();
+        v[1].transform.Find("hook").gameObject.AddComponent<Ship_hooked>();
+        Build.Obj("deck", v[2], typeof(Rigidbody2D), typeof(BoxCollider2D)).AddComponent<bascule>();
+        GameObject holder = level.Thing("Tug Boat Holder", 2f, 1f);
+        level.Thing("berth", 60f, 0f, typeof(fill_detector)).GetComponent<fill_detector>().objects = new[] { holder };
+        level.game.usegobjectsfilldetector = true;
+        level.game.usenocheckpointfilldetector = true;
+        level.game.useintermediateshiparrow = true;
+        GameObject crane = Build.Obj("harbour crane", level.objects).At(70f, 0f);
+        Build.Obj("hinge", crane, typeof(SliderJoint2D)).GetComponent<SliderJoint2D>().limits = new JointTranslationLimits2D { min = 0f, max = 12f };
+        crane.AddComponent<tower_rope>().direction = 1;
     }
 }

@@ -90,7 +90,7 @@ namespace UnityEngine
 
         static void Report(Exception e, MonoBehaviour target, string where)
         {
-            string line = e.GetType().Name + " in " + target.GetType().Name + "." + where + ": " + e.Message;
+            string line = e.GetType().Name + " in " + (target is null ? "" : target.GetType().Name + ".") + where + ": " + e.Message;
             Host.errors.Add(line);
             Host.Say("exception: " + line);
         }
@@ -413,13 +413,13 @@ namespace UnityEngine
             }
         }
 
-        internal static void Pointer(GameObject go, Action<MonoBehaviour> call)
+        internal static void Pointer(GameObject go, Action<Component> call)
         {
             if (!go.activeInHierarchy) return;
-            foreach (MonoBehaviour m in go.components.OfType<MonoBehaviour>().ToList())
+            foreach (Component m in go.components.ToList())
             {
                 try { call(m); }
-                catch (Exception e) { Report(e, m, "pointer"); }
+                catch (Exception e) { Report(e, m as MonoBehaviour, "pointer"); }
             }
         }
     }

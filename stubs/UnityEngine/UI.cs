@@ -5,12 +5,20 @@ using System.Collections.Generic;
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
 
     public class UnityEvent
     {
         readonly List<UnityAction> calls = new List<UnityAction>();
         public void AddListener(UnityAction call) { calls.Add(call); }
         public void Invoke() { foreach (UnityAction call in calls.ToArray()) call(); }
+    }
+
+    public class UnityEvent<T0>
+    {
+        readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
+        public void AddListener(UnityAction<T0> call) { calls.Add(call); }
+        public void Invoke(T0 arg0) { foreach (UnityAction<T0> call in calls.ToArray()) call(arg0); }
     }
 }
 
@@ -39,6 +47,27 @@ namespace UnityEngine.UI
         public class ButtonClickedEvent : UnityEvent { }
         public bool interactable = true;
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
+    }
+}
+
+namespace UnityEngine.UI
+{
+    using UnityEngine.Events;
+    using UnityEngine.EventSystems;
+
+    // A vertical bar: dragging sets value from 0 at its bottom edge to 1 at its top edge.
+    public class Scrollbar : Behaviour, IDragHandler
+    {
+        public class ScrollEvent : UnityEvent<float> { }
+        public float value;
+        public ScrollEvent onValueChanged = new ScrollEvent();
+
+        public void OnDrag(PointerEventData eventData)
+        {
+            float height = ((RectTransform)transform).sizeDelta.y;
+            value = Mathf.Clamp(0.5f + (eventData.position.y - transform.position.y) / height, 0f, 1f);
+            onValueChanged.Invoke(value);
+        }
     }
 }
 
