@@ -91,7 +91,7 @@ public class earthquake : MonoBehaviour {
         string missiontext = string.Empty;
         if (language == 0)
         {
-            missiontext = @"我们的城市刚刚经历了一场大地震。请向总部汇报紧急情况。把警车开到绿标！！！";
+            missiontext = @"Our city has just witnessed a major earthquake. Please report to the Headquarters for an emergency briefing. Take the Police car to the Green Marker !!!";
         }
         else if (language == 1)
         {
