@@ -49,11 +49,13 @@ static class Build
         return go;
     }
 
-    public static AudioSource Sound(GameObject go, float length, bool loop = false)
+    // A sound the scripts play; playOnAwake plays it whenever its object is shown.
+    public static AudioSource Sound(GameObject go, float length, bool loop = false, bool playOnAwake = false)
     {
         var a = go.AddComponent<AudioSource>();
         a.clip = new AudioClip(go.name, length);
         a.loop = loop;
+        a.playOnAwake = playOnAwake;
         return a;
     }
 

@@ -142,6 +142,23 @@ class Level
         return Obj(name, objects, new[] { typeof(SpriteRenderer), typeof(Rigidbody2D), typeof(BoxCollider2D) }.Concat(types).ToArray()).At(x, y);
     }
 
+    // A fill zone under Level_Objects that counts the given objects in.
+    public void Zone(string name, float x, params GameObject[] fill)
+    {
+        Thing(name, x, -4f, typeof(fill_detector)).GetComponent<fill_detector>().objects = fill;
+        game.usegobjectsfilldetector = true;
+    }
+
+    // An arrange spot under Level_Objects for the object at that index of objectstate.
+    public void Spot(string name, float x, GameObject target, int index)
+    {
+        var spot = Thing(name, x, -4f, typeof(arrange_detector)).GetComponent<arrange_detector>();
+        spot.target = target;
+        spot.index = index;
+        game.objectcount = index + 1;
+        game.useobjectspositioning = true;
+    }
+
     // A fire: the "Fire" object holds the burning particle system that fire.cs watches.
     public GameObject Fire(string name, float x, float rate)
     {
@@ -225,7 +242,7 @@ class Level
         UI("cancel", Button("sound", pause, g.togglesound), typeof(Image));
 
         GameObject over = UI("Gameover Menu", canvas, typeof(gameover_sound)).Hidden();
-        Sound(over, 2f);
+        Sound(over, 2f, false, true);
         UI("background", over, typeof(Image));
         UI("gameover_title", over, typeof(Text));
         Button("restart", over, () => { g.destroygameovermenu(); g.restartlevel(); });
@@ -233,7 +250,7 @@ class Level
         Button("video", over, g.playvideo);
 
         GameObject success = UI("Mission Successful Menu", canvas, typeof(missionsuccessfulsound)).Hidden();
-        Sound(success, 2f);
+        Sound(success, 2f, false, true);
         UI("background", success, typeof(Image));
         UI("missionsuccessful_title", success, typeof(Text));
         Button("restart", success, () => { g.destroymissionsuccessfulmenu(); g.restartlevel(); });

@@ -16,13 +16,37 @@ static class Levels
         Host.Scene("Docks_Level_6", Harbour);
     }
 
-    static readonly string[] craneBriefing = Level.Briefing(
+    public static readonly string[] craneBriefing = Level.Briefing(
         "Lift the crate with the tower crane and put it down in the green zone.",
         "Levante a caixa com o guindaste de torre e coloque-a na zona verde.",
         "Levanta la caja con la grúa torre y déjala en la zona verde.",
         "Hebe die Kiste mit dem Turmdrehkran und setze sie in der grünen Zone ab.",
         "Angkat peti dengan derek menara dan letakkan di zona hijau.",
         "Поднимите ящик башенным краном и опустите его в зелёную зону.");
+
+    public static readonly string[] policeBriefing = Level.Briefing(
+        "Drive the police car to the green marker.",
+        "Leve o carro de polícia até o marcador verde.",
+        "Lleva el coche de policía al marcador verde.",
+        "Fahre das Polizeiauto zur grünen Markierung.",
+        "Kemudikan mobil polisi ke penanda hijau.",
+        "Доведите полицейскую машину до зелёного маркера.");
+
+    public static readonly string[] fireBriefing = Level.Briefing(
+        "Drive the fire truck to the fire and douse it before time runs out.",
+        "Leve o caminhão de bombeiros até o fogo e apague-o antes que o tempo acabe.",
+        "Lleva el camión de bomberos al fuego y apágalo antes de que se acabe el tiempo.",
+        "Fahre das Löschfahrzeug zum Feuer und lösche es, bevor die Zeit abläuft.",
+        "Bawa truk pemadam ke api dan padamkan sebelum waktu habis.",
+        "Подведите пожарную машину к огню и потушите его, пока не вышло время.");
+
+    public static readonly string[] arrangeBriefing = Level.Briefing(
+        "Put the barrel and the container on their marked spots.",
+        "Coloque o barril e o contêiner nos seus lugares marcados.",
+        "Coloca el barril y el contenedor en sus lugares marcados.",
+        "Stelle das Fass und den Container auf ihre markierten Plätze.",
+        "Letakkan tong dan kontainer di tempat yang ditandai.",
+        "Поставьте бочку и контейнер на отмеченные места.");
 
     // Fill goal: the crate in the zone with nothing hooked. Level 15 opens the next area.
     static Level CraneLevel(string name, bool tutorial)
@@ -53,13 +77,9 @@ static class Levels
     // Checkpoints: the police car drives from marker to marker; Switch opens after the last.
     static void CheckpointLevel()
     {
-        var level = new Level("City_Level_2", new[] { "Police Car", "Car" }, Level.Briefing(
-            "Drive the police car to the green marker.",
-            "Leve o carro de polícia até o marcador verde.",
-            "Lleva el coche de policía al marcador verde.",
-            "Fahre das Polizeiauto zur grünen Markierung.",
-            "Kemudikan mobil polisi ke penanda hijau.",
-            "Доведите полицейскую машину до зелёного маркера."));
+        var level = new Level("City_Level_2", new[] { "Police Car", "Car" }, policeBriefing);
+        var stop = level.Thing("barrier", 90f, 0f).AddComponent<level_1_moving>();
+        stop.body = level.vehicles[0].transform.Find("body").gameObject;
         level.game.checkpoints = new[]
         {
             level.Checkpoint(30f, "Well done. Now drive on to the next marker."),
@@ -74,13 +94,7 @@ static class Levels
     // Fire against the clock, with a fire truck and a water helicopter.
     static void FireLevel()
     {
-        var level = new Level("City_Level_3", new[] { "Firetruck", "Water Helicopter" }, Level.Briefing(
-            "Drive the fire truck to the fire and douse it before time runs out.",
-            "Leve o caminhão de bombeiros até o fogo e apague-o antes que o tempo acabe.",
-            "Lleva el camión de bomberos al fuego y apágalo antes de que se acabe el tiempo.",
-            "Fahre das Löschfahrzeug zum Feuer und lösche es, bevor die Zeit abläuft.",
-            "Bawa truk pemadam ke api dan padamkan sebelum waktu habis.",
-            "Подведите пожарную машину к огню и потушите его, пока не вышло время."));
+        var level = new Level("City_Level_3", new[] { "Firetruck", "Water Helicopter" }, fireBriefing);
         level.Fire("Fire", 30f, 300f);
         level.game.firecount = 1;
         level.game.usefire = true;
@@ -92,13 +106,7 @@ static class Levels
     // Arrange goal: the barrel and the container each on their spot.
     static void ArrangeLevel()
     {
-        var level = new Level("City_Level_4", new[] { "Tower Crane" }, Level.Briefing(
-            "Put the barrel and the container on their marked spots.",
-            "Coloque o barril e o contêiner nos seus lugares marcados.",
-            "Coloca el barril y el contenedor en sus lugares marcados.",
-            "Stelle das Fass und den Container auf ihre markierten Plätze.",
-            "Letakkan tong dan kontainer di tempat yang ditandai.",
-            "Поставьте бочку и контейнер на отмеченные места."));
+        var level = new Level("City_Level_4", new[] { "Tower Crane" }, arrangeBriefing);
         string[] cargo = { "Barrel", "Container" };
         for (int i = 0; i < cargo.Length; i++)
         {

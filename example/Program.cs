@@ -14,6 +14,7 @@ public static class Program
     {
         Menus.Register();
         Levels.Register();
+        Scenarios.Register();
     }
 
     public static int Main(string[] args)

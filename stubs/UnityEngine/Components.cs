@@ -140,6 +140,8 @@ namespace UnityEngine
         public AudioClip clip;
         public bool mute;
         public bool loop;
+        // As in the engine, a source plays each time its object is shown, unless this is off.
+        public bool playOnAwake = true;
         public float pitch = 1f;
         bool playing;
         double playedAt;

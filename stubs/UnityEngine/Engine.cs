@@ -107,6 +107,8 @@ namespace UnityEngine
 
         internal static void Wake(Component c)
         {
+            var a = c as AudioSource;
+            if (a != null && a.playOnAwake && a.enabled && !a.isPlaying) a.Play();
             var m = c as MonoBehaviour;
             if (m == null || m.destroyed) return;
             if (!m.awoken) { m.awoken = true; Send(m, "Awake"); }
