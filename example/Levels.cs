@@ -82,8 +82,8 @@ static class Levels
         stop.body = level.vehicles[0].transform.Find("body").gameObject;
         level.game.checkpoints = new[]
         {
-            level.Checkpoint(30f, "Well done. Now drive on to the next marker."),
-            level.Checkpoint(60f, "Last stop: the marker by the station.").Hidden(),
+            level.Checkpoint(30f, ""),
+            level.Checkpoint(60f, "Well done. Now drive on to the last marker, by the station.").Hidden(),
         };
         level.camera.AddComponent<city_level2>();
         GameObject change = level.canvas.transform.Find("Control button/Switch").gameObject;

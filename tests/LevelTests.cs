@@ -95,14 +95,12 @@ public class LevelTests : Play
         Assert.True(At("Canvas/Mission Successful Menu").activeSelf);
         Assert.Equal(7, PlayerPrefs.GetInt("citylevelstatus"));
 
-        Time.timeScale = 1f;
         Begin("City_Level_15");
         Deliver();
         Do("wait 3");
         Assert.Equal(1, PlayerPrefs.GetInt("nuclearlockstatus"));
         Assert.Equal(1, PlayerPrefs.GetInt("nuclearlevelstatus"));
         PlayerPrefs.SetInt("nuclearlockstatus", 0);
-        Time.timeScale = 1f;
         Begin("City_Level_15");
         Deliver();
         Do("wait 3");

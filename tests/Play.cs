@@ -17,8 +17,10 @@ public abstract class Play : IDisposable
         Program.Register();
     }
 
+    // As the program starts a scene: time runs.
     protected void Start(string scene)
     {
+        Time.timeScale = 1f;
         Host.Load(scene);
         Host.Frame();
     }
