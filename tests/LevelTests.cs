@@ -215,12 +215,15 @@ public class LevelTests : Play
     public void The_iphone_back_button_pauses_and_escape_is_ignored_while_loading()
     {
         Application.platform = RuntimePlatform.IPhonePlayer;
+        PlayerPrefs.SetInt("soundstatus", 1);
         Begin("City_Level_1");
         Do("click " + Controls + "/backbutton");
         Assert.True(At("Canvas/Pause Menu").activeSelf);
         Do("click Canvas/Pause Menu/resume");
         Deliver();
-        Do("wait 3", "click Canvas/Mission Successful Menu/next_level", "wait 0.3");
+        Do("wait 3");
+        Assert.True(Get<AudioSource>("Canvas/Mission Successful Menu").mute);
+        Do("click Canvas/Mission Successful Menu/next_level", "wait 0.3");
         Assert.True(At("Canvas/loading(Clone)").activeSelf);
         Do("key escape");
         Assert.False(At("Canvas/Pause Menu").activeSelf);

@@ -29,6 +29,9 @@ public class TitleTests : Play
         Do("click Canvas/back", "wait 0.2");
         Assert.Equal("Main_Menu", Application.loadedLevelName);
         Assert.Single(Host.Roots.Where(g => g.name == "LoadedMusic" || g.name == "Music"));
+        Do("wait 2", "click Canvas/Buttons/Play", "wait 0.5", "click Canvas/Buttons/1", "wait 2.5");
+        Assert.Equal("City_Level_1", Application.loadedLevelName);
+        Assert.Null(Program.Lookup("LoadedMusic"));
     }
 
     [Fact]
@@ -84,8 +87,8 @@ public class TitleTests : Play
         Do("wait 1");
         Assert.InRange(text.position.y - y, 115f, 125f);
         Get<tilte_script>("Title").LoadLevel("City_Level_Select");
-        Do("wait 9");
-        Assert.True(text.position.y < 1080f);
+        Do("wait 11");
+        Assert.True(text.position.y < 0f);
         Assert.Equal("Main_Menu", Application.loadedLevelName);
         Do("key escape");
         Assert.False(At("Canvas/Credits").activeSelf);
@@ -112,6 +115,10 @@ public class TitleTests : Play
         Start("City_Level_4");
         Assert.StartsWith("Coloque o barril", Get<Typewriter>("Canvas/Mission Box/mission box/mission text").DisplayText);
         Assert.StartsWith("Os dois", Game.intermediatearrangestring);
+        PlayerPrefs.SetInt("language", 2);
+        Begin("Docks_Level_13");
+        Do("enter Level_Objects/Crate Level_Objects/zone", "wait 0.5");
+        Assert.StartsWith("No ha habido una explosión", Get<Typewriter>("Canvas/Mission Box/mission box/mission text").DisplayText);
     }
 
     [Fact]
