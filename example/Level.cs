@@ -118,7 +118,7 @@ class Level
         game.xmax = 90f;
         game.currentlevel = int.Parse(n[2]);
         game.rewardlevel = game.currentlevel + 1;
-        game.leveltoload = n[0] + "_Level_" + (game.currentlevel + 1);
+        game.leveltoload = Levels.Next(n[0], game.currentlevel);
         game.cityreward = n[0] == "City";
         game.nuclearreward = n[0] == "Nuclear";
         game.dockreward = n[0] == "Docks";

@@ -1,19 +1,44 @@
 // The levels of the example, one builder each, registered under their scene names.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
 static class Levels
 {
+    static readonly List<string> names = new List<string>();
+
+    public static void Add(string name, Action build)
+    {
+        names.Add(name);
+        Host.Scene(name, build);
+    }
+
+    // The next level of the area that the example has, else the first of the next area after
+    // level 15, else the area's level select.
+    public static string Next(string area, int level)
+    {
+        string next = names.Where(n => n.StartsWith(area + "_Level_") && int.Parse(n.Split('_')[2]) > level)
+            .OrderBy(n => int.Parse(n.Split('_')[2])).FirstOrDefault();
+        int a = Array.IndexOf(Menus.Areas, area);
+        if (next == null && level == 15 && a + 1 < Menus.Areas.Length && names.Contains(Menus.Areas[a + 1] + "_Level_1")) next = Menus.Areas[a + 1] + "_Level_1";
+        return next ?? area + "_Level_Select";
+    }
+
     public static void Register()
     {
-        Host.Scene("City_Level_1", () => CraneLevel("City_Level_1", true));
-        Host.Scene("City_Level_2", CheckpointLevel);
-        Host.Scene("City_Level_3", FireLevel);
-        Host.Scene("City_Level_4", ArrangeLevel);
-        Host.Scene("City_Level_8", Yard);
-        Host.Scene("City_Level_15", () => CraneLevel("City_Level_15", false));
-        Host.Scene("Docks_Level_6", Harbour);
+        Add("City_Level_1", () => CraneLevel("City_Level_1"));
+        Add("City_Level_2", CheckpointLevel);
+        Add("City_Level_3", () => FireLevel("City_Level_3"));
+        Add("City_Level_4", () => ArrangeLevel("City_Level_4"));
+        Add("City_Level_8", Yard);
+        Add("City_Level_11", () => CraneLevel("City_Level_11"));
+        Add("City_Level_12", () => FireLevel("City_Level_12"));
+        Add("City_Level_13", () => ArrangeLevel("City_Level_13"));
+        Add("City_Level_15", () => CraneLevel("City_Level_15"));
+        Add("Nuclear_Level_1", () => CraneLevel("Nuclear_Level_1"));
+        Add("Docks_Level_6", Harbour);
     }
 
     public static readonly string[] craneBriefing = Level.Briefing(
@@ -49,7 +74,7 @@ static class Levels
         "Поставьте бочку и контейнер на отмеченные места.");
 
     // Fill goal: the crate in the zone with nothing hooked. Level 15 opens the next area.
-    static Level CraneLevel(string name, bool tutorial)
+    static Level CraneLevel(string name)
     {
         var level = new Level(name, new[] { "Tower Crane" }, craneBriefing);
         GameObject crate = level.Thing("Crate", 5f, -3f);
@@ -59,17 +84,16 @@ static class Levels
         level.game.usenocheckpointfilldetector = true;
         GameObject bomb = level.Thing("Explosive_Crate", 12f, -3f, typeof(PolygonCollider2D), typeof(impact));
         Level.Explosion(bomb, true);
-        if (tutorial)
+        if (name == "City_Level_1")
         {
             var t = Build.Button("tutorial", level.canvas, null).AddComponent<tutorial>();
             t.GetComponent<Button>().onClick.AddListener(t.destroyself);
         }
-        else
+        if (name == "City_Level_15")
         {
             level.game.cityreward = false;
             level.game.nuclearreward = true;
             level.game.rewardlevel = 1;
-            level.game.leveltoload = "Nuclear_Level_1";
         }
         return level;
     }
@@ -92,9 +116,9 @@ static class Levels
     }
 
     // Fire against the clock, with a fire truck and a water helicopter.
-    static void FireLevel()
+    static void FireLevel(string name)
     {
-        var level = new Level("City_Level_3", new[] { "Firetruck", "Water Helicopter" }, fireBriefing);
+        var level = new Level(name, new[] { "Firetruck", "Water Helicopter" }, fireBriefing);
         level.Fire("Fire", 30f, 300f);
         level.game.firecount = 1;
         level.game.usefire = true;
@@ -104,9 +128,9 @@ static class Levels
     }
 
     // Arrange goal: the barrel and the container each on their spot.
-    static void ArrangeLevel()
+    static void ArrangeLevel(string name)
     {
-        var level = new Level("City_Level_4", new[] { "Tower Crane" }, arrangeBriefing);
+        var level = new Level(name, new[] { "Tower Crane" }, arrangeBriefing);
         string[] cargo = { "Barrel", "Container" };
         for (int i = 0; i < cargo.Length; i++)
         {

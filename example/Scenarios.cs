@@ -8,17 +8,17 @@ static class Scenarios
 {
     public static void Register()
     {
-        Host.Scene("City_Level_5", ArrangeWithHint);
-        Host.Scene("City_Level_6", () => Transformer("City_Level_6"));
-        Host.Scene("City_Level_7", MobileTower);
-        Host.Scene("City_Level_9", Earthquake);
-        Host.Scene("City_Level_10", () => Transformer("City_Level_10"));
-        Host.Scene("City_Level_14", () => FillThenFire("City_Level_14"));
-        Host.Scene("Docks_Level_8", SinkingHarbour);
-        Host.Scene("Docks_Level_13", () => FillThenFire("Docks_Level_13"));
-        Host.Scene("Desert_Level_6", () => FillThenFire("Desert_Level_6"));
-        Host.Scene("Desert_Level_15", Metro);
-        Host.Scene("Jungle_Level_1", River);
+        Levels.Add("City_Level_5", ArrangeWithHint);
+        Levels.Add("City_Level_6", () => Transformer("City_Level_6"));
+        Levels.Add("City_Level_7", MobileTower);
+        Levels.Add("City_Level_9", Earthquake);
+        Levels.Add("City_Level_10", () => Transformer("City_Level_10"));
+        Levels.Add("City_Level_14", () => FillThenFire("City_Level_14"));
+        Levels.Add("Docks_Level_8", SinkingHarbour);
+        Levels.Add("Docks_Level_13", () => FillThenFire("Docks_Level_13"));
+        Levels.Add("Desert_Level_6", () => FillThenFire("Desert_Level_6"));
+        Levels.Add("Desert_Level_15", Metro);
+        Levels.Add("Jungle_Level_1", River);
     }
 
     static readonly Sprite fireman = new Sprite("fireman");
