@@ -24,7 +24,6 @@ namespace UnityEngine
         public static void Load(string scene) { Engine.SwitchScene(scene); }
 
         public static IEnumerable<GameObject> Roots { get { return Engine.roots.ToList(); } }
-        public static int Frames { get { return Engine.frame; } }
 
         public static void Frame() { Engine.Frame(); }
         public static void Run(float seconds)
