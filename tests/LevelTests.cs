@@ -18,6 +18,14 @@ public class LevelTests : Play
            "enter Level_Objects/Crate Level_Objects/zone", "click " + Controls + "/jointhook");
     }
 
+    void Win(string level)
+    {
+        Begin(level);
+        Deliver();
+        Do("wait 3");
+        Assert.True(At("Canvas/Mission Successful Menu").activeSelf);
+    }
+
     [Fact]
     public void A_level_starts_with_its_camera_walls_layout_and_typed_briefing()
     {
@@ -89,22 +97,14 @@ public class LevelTests : Play
     public void Progress_is_never_lowered_and_level_15_opens_the_next_area_once()
     {
         PlayerPrefs.SetInt("citylevelstatus", 7);
-        Begin("City_Level_1");
-        Deliver();
-        Do("wait 3");
-        Assert.True(At("Canvas/Mission Successful Menu").activeSelf);
+        Win("City_Level_1");
         Assert.Equal(7, PlayerPrefs.GetInt("citylevelstatus"));
 
-        Begin("City_Level_15");
-        Deliver();
-        Do("wait 3");
+        Win("City_Level_15");
         Assert.Equal(1, PlayerPrefs.GetInt("nuclearlockstatus"));
         Assert.Equal(1, PlayerPrefs.GetInt("nuclearlevelstatus"));
         PlayerPrefs.SetInt("nuclearlockstatus", 0);
-        Begin("City_Level_15");
-        Deliver();
-        Do("wait 3");
-        Assert.True(At("Canvas/Mission Successful Menu").activeSelf);
+        Win("City_Level_15");
         Assert.Equal(0, PlayerPrefs.GetInt("nuclearlockstatus"));
     }
 
