@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine: objects, components, the transform hierarchy and the messages
-// the engine sends to scripts. It does no physics and draws nothing.
+// Stand-in for the Unity engine: objects, components, the transform hierarchy, behaviours and
+// the yield instructions of coroutines. It does no physics and draws nothing.
 using System;
 using System.Collections;
 using System.Collections.Generic;
