@@ -28,7 +28,7 @@ public class TitleTests : Play
         Assert.True(Get<AudioSource>("LoadedMusic").isPlaying);
         Do("click Canvas/back", "wait 0.2");
         Assert.Equal("Main_Menu", Application.loadedLevelName);
-        Assert.Single(Host.Roots.Where(g => g.name == "LoadedMusic" || g.name == "Music"));
+        Assert.Single(Host.Roots, g => g.name == "LoadedMusic" || g.name == "Music");
         Do("wait 2", "click Canvas/Buttons/Play", "wait 0.5", "click Canvas/Buttons/1", "wait 2.5");
         Assert.Equal("City_Level_1", Application.loadedLevelName);
         Assert.Null(Program.Lookup("LoadedMusic"));
