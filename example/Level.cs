@@ -48,11 +48,10 @@ class Level
         return parts.TryGetValue(kind, out p) ? p : "wheel1=wheel wheel2=wheel";
     }
 
-    public static GameObject Vehicle(string kind, float x, bool mirrored = false)
+    static GameObject Vehicle(string kind, float x)
     {
         GameObject v = Obj(kind, null, typeof(Orientation_script));
         v.transform.position = new Vector3(x, 0f, 0f);
-        if (mirrored) v.transform.localScale = new Vector3(-1f, 1f, 1f);
         v.AddComponent<EngineSound>().vehiclesound = Sound(v, 1f, true);
         v.AddComponent<joint_sound1>().jointsound = Sound(v, 1f, true);
         v.AddComponent<joint_sound2>().jointsound = Sound(v, 1f, true);
@@ -106,9 +105,7 @@ class Level
         return at;
     }
 
-    // Mission texts in the six languages, English first.
-    public static string[] Briefing(params string[] texts) { return texts; }
-
+    // The briefing is the mission text in the six languages, English first.
     public Level(string name, string[] kinds, string[] briefing)
     {
         string[] n = name.Split('_');
@@ -178,6 +175,14 @@ class Level
         if (endsGame) e.AddComponent<explosion>().explosion_sound = sound;
         else e.AddComponent<Level_13_Explosion>().explosion_sound = sound;
         return e;
+    }
+
+    // The Switch button shown but not usable, until a level script opens it.
+    public void LockSwitch()
+    {
+        GameObject change = canvas.transform.Find("Control button/Switch").gameObject;
+        change.GetComponent<Button>().interactable = false;
+        change.GetComponent<Image>().enabled = false;
     }
 
     // A child with the given script and a child of its own that the script shows and hides.

@@ -41,37 +41,37 @@ static class Levels
         Add("Docks_Level_6", Harbour);
     }
 
-    public static readonly string[] craneBriefing = Level.Briefing(
+    public static readonly string[] craneBriefing = new[] {
         "Lift the crate with the tower crane and put it down in the green zone.",
         "Levante a caixa com o guindaste de torre e coloque-a na zona verde.",
         "Levanta la caja con la grúa torre y déjala en la zona verde.",
         "Hebe die Kiste mit dem Turmdrehkran und setze sie in der grünen Zone ab.",
         "Angkat peti dengan derek menara dan letakkan di zona hijau.",
-        "Поднимите ящик башенным краном и опустите его в зелёную зону.");
+        "Поднимите ящик башенным краном и опустите его в зелёную зону." };
 
-    public static readonly string[] policeBriefing = Level.Briefing(
+    public static readonly string[] policeBriefing = new[] {
         "Drive the police car to the green marker.",
         "Leve o carro de polícia até o marcador verde.",
         "Lleva el coche de policía al marcador verde.",
         "Fahre das Polizeiauto zur grünen Markierung.",
         "Kemudikan mobil polisi ke penanda hijau.",
-        "Доведите полицейскую машину до зелёного маркера.");
+        "Доведите полицейскую машину до зелёного маркера." };
 
-    public static readonly string[] fireBriefing = Level.Briefing(
+    public static readonly string[] fireBriefing = new[] {
         "Drive the fire truck to the fire and douse it before time runs out.",
         "Leve o caminhão de bombeiros até o fogo e apague-o antes que o tempo acabe.",
         "Lleva el camión de bomberos al fuego y apágalo antes de que se acabe el tiempo.",
         "Fahre das Löschfahrzeug zum Feuer und lösche es, bevor die Zeit abläuft.",
         "Bawa truk pemadam ke api dan padamkan sebelum waktu habis.",
-        "Подведите пожарную машину к огню и потушите его, пока не вышло время.");
+        "Подведите пожарную машину к огню и потушите его, пока не вышло время." };
 
-    public static readonly string[] arrangeBriefing = Level.Briefing(
+    public static readonly string[] arrangeBriefing = new[] {
         "Put the barrel and the container on their marked spots.",
         "Coloque o barril e o contêiner nos seus lugares marcados.",
         "Coloca el barril y el contenedor en sus lugares marcados.",
         "Stelle das Fass und den Container auf ihre markierten Plätze.",
         "Letakkan tong dan kontainer di tempat yang ditandai.",
-        "Поставьте бочку и контейнер на отмеченные места.");
+        "Поставьте бочку и контейнер на отмеченные места." };
 
     // Fill goal: the crate in the zone with nothing hooked. Level 15 opens the next area.
     static Level CraneLevel(string name)
@@ -110,9 +110,7 @@ static class Levels
             level.Checkpoint(60f, "Well done. Now drive on to the last marker, by the station.").Hidden(),
         };
         level.camera.AddComponent<city_level2>();
-        GameObject change = level.canvas.transform.Find("Control button/Switch").gameObject;
-        change.GetComponent<Button>().interactable = false;
-        change.GetComponent<Image>().enabled = false;
+        level.LockSwitch();
     }
 
     // Fire against the clock, with a fire truck and a water helicopter.
@@ -158,13 +156,13 @@ static class Levels
     // to set down with the self-loading crane.
     static void Yard()
     {
-        var level = new Level("City_Level_8", new[] { "Police Car", "Excavator", "Self Loading Crane", "Cement Truck", "Locomotive" }, Level.Briefing(
+        var level = new Level("City_Level_8", new[] { "Police Car", "Excavator", "Self Loading Crane", "Cement Truck", "Locomotive" }, new[] {
             "Set the pipe down in the yard with the self-loading crane.",
             "Coloque o cano no pátio com o guindaste autocarregável.",
             "Deja la tubería en el patio con la grúa autocargante.",
             "Setze das Rohr mit dem Ladekran im Hof ab.",
             "Letakkan pipa di halaman dengan derek muat sendiri.",
-            "Опустите трубу во двор краном-манипулятором."));
+            "Опустите трубу во двор краном-манипулятором." });
         level.game.xmax = 78f;
         GameObject[] v = level.vehicles;
         Level.Lamp<lights_stop_police>(v[0], "lights", "Light");
@@ -200,13 +198,13 @@ static class Levels
     // tug's towing eye, and the bridge opens when chosen.
     static void Harbour()
     {
-        var level = new Level("Docks_Level_6", new[] { "Tug Boat", "Cargo Helicopter", "Bascule Bridge" }, Level.Briefing(
+        var level = new Level("Docks_Level_6", new[] { "Tug Boat", "Cargo Helicopter", "Bascule Bridge" }, new[] {
             "Lift the tug boat's towing eye with the helicopter and bring it to the berth.",
             "Levante o olhal do rebocador com o helicóptero e leve-o ao cais.",
             "Levanta el gancho del remolcador con el helicóptero y llévalo al muelle.",
             "Hebe die Schleppöse des Schleppers mit dem Hubschrauber an und bring sie zum Liegeplatz.",
             "Angkat cincin tarik kapal tunda dengan helikopter dan bawa ke dermaga.",
-            "Поднимите буксирную проушину вертолётом и доставьте её к причалу."));
+            "Поднимите буксирную проушину вертолётом и доставьте её к причалу." });
         GameObject[] v = level.vehicles;
         v[0].AddComponent<Docks_Level_6>();
         v[1].transform.Find("hook").gameObject.AddComponent<Ship_hooked>();

@@ -23,14 +23,6 @@ static class Scenarios
 
     static readonly Sprite fireman = new Sprite("fireman");
 
-    // Hidden until the level script lights it.
-    static void HiddenFire(Level level, float x)
-    {
-        level.Fire("Fire", x, 300f).Hidden();
-        level.game.firecount = 1;
-        level.game.gametime = 60f;
-    }
-
     // Fill the zone, then a fire against the clock starts; Desert_Level_6 then sends the ambulance.
     static void FillThenFire(string name)
     {
@@ -38,7 +30,9 @@ static class Scenarios
         var level = new Level(name, desert ? new[] { "Tower Crane", "Water Helicopter", "Ambulance" } : new[] { "Tower Crane", "Water Helicopter" }, Levels.craneBriefing);
         GameObject crate = level.Thing(desert ? "Explosive_Crate" : "Crate", 5f, -3f);
         level.Zone("zone", 40f, crate);
-        HiddenFire(level, 50f);
+        level.Fire("Fire", 50f, 300f).Hidden();
+        level.game.firecount = 1;
+        level.game.gametime = 60f;
         if (name != "City_Level_14") Level.Explosion(level.Thing("Wagon", 45f, -3f), false);
         if (name == "City_Level_14") level.camera.AddComponent<City_level_14>().fireman = fireman;
         if (name == "Docks_Level_13") level.camera.AddComponent<Docks_level_13>().fireman = fireman;
@@ -94,9 +88,7 @@ static class Scenarios
         level.Spot("spot", 50f, level.Thing("Barrel", 15f, -3f), 0);
         level.game.usenocheckpointAFdetector = true;
         level.camera.AddComponent<city_level7>();
-        GameObject change = level.canvas.transform.Find("Control button/Switch").gameObject;
-        change.GetComponent<Button>().interactable = false;
-        change.GetComponent<Image>().enabled = false;
+        level.LockSwitch();
         var block = level.Thing("block", 25f, -3f).AddComponent<concretesquare>();
         block.broken = new Sprite("broken");
         block.explosion = Sound(block.gameObject, 1f);
