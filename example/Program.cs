@@ -1,8 +1,10 @@
 // The start: registers the scenes and Resources entries, loads Main_Menu (or the scene named
 // after --), then reads commands, one a line, and runs the engine stand-in's frames.
+// --prefs FILE reads PlayerPrefs from FILE at the start and writes them back after each command.
 using System;
 using System.Collections;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -20,8 +22,13 @@ public static class Program
     public static int Main(string[] args)
     {
         if (args.Contains("--iphone")) Application.platform = RuntimePlatform.IPhonePlayer;
+        int at = Array.IndexOf(args, "--prefs");
+        string prefs = at >= 0 && at + 1 < args.Length ? args[at + 1] : null;
+        if (prefs != null && File.Exists(prefs))
+            foreach (string[] kv in File.ReadAllLines(prefs).Select(l => l.Split('=')).Where(kv => kv.Length == 2))
+                PlayerPrefs.SetInt(kv[0].Trim(), int.Parse(kv[1].Trim()));
         Register();
-        Host.Load(args.FirstOrDefault(a => !a.StartsWith("--")) ?? "Main_Menu");
+        Host.Load(args.Where((a, i) => !a.StartsWith("--") && (at < 0 || i != at + 1)).FirstOrDefault() ?? "Main_Menu");
         Host.Frame();
         string line;
         while ((line = Console.ReadLine()) != null)
@@ -31,6 +38,7 @@ public static class Program
             if (line == "quit") break;
             try { Command(line); }
             catch (Exception e) { Console.WriteLine("? " + e.Message); }
+            if (prefs != null) File.WriteAllLines(prefs, PlayerPrefs.All().Select(p => p.Key + " = " + p.Value));
         }
         return 0;
     }
@@ -126,7 +134,7 @@ public static class Program
 
     public static void Show(GameObject go)
     {
-        Console.WriteLine(go.name + (go.activeSelf ? " active" : " inactive") + (go.activeInHierarchy ? "" : " (hidden by a parent)")
+        Console.WriteLine(go.name + (go.activeSelf ? " active" : " inactive") + (go.activeSelf && !go.activeInHierarchy ? " (hidden by a parent)" : "")
             + " position " + go.transform.position + " scale " + go.transform.localScale);
         foreach (Component c in go.GetComponents<Component>())
         {
