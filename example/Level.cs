@@ -52,10 +52,10 @@ class Level
     {
         GameObject v = Obj(kind, null, typeof(Orientation_script));
         v.transform.position = new Vector3(x, 0f, 0f);
-        v.AddComponent<EngineSound>().vehiclesound = Sound(v, 1f, true);
-        v.AddComponent<joint_sound1>().jointsound = Sound(v, 1f, true);
-        v.AddComponent<joint_sound2>().jointsound = Sound(v, 1f, true);
-        v.AddComponent<joint_sound3>().jointsound = Sound(v, 1f, true);
+        v.AddComponent<EngineSound>().vehiclesound = Sound(v, 1f, true, true);
+        v.AddComponent<joint_sound1>().jointsound = Sound(v, 1f, true, true);
+        v.AddComponent<joint_sound2>().jointsound = Sound(v, 1f, true, true);
+        v.AddComponent<joint_sound3>().jointsound = Sound(v, 1f, true, true);
         Obj("body", v, typeof(Rigidbody2D), typeof(BoxCollider2D)).At(0f, 1f);
         foreach (string spec in PartsOf(kind).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
         {
@@ -229,7 +229,7 @@ class Level
         Sound(timer, 1f);
         timer.AddComponent<Timer>();
         GameObject stick = UI("joystick", controls, typeof(Image));
-        UI("head", controls, typeof(Image), typeof(Joystick));
+        UI("head", controls, typeof(Image), typeof(BoxCollider2D), typeof(Joystick));
         Obj("up", stick, typeof(BoxCollider2D), typeof(joystick_axis)).GetComponent<BoxCollider2D>().isTrigger = true;
         GameObject bar = UI("scrollbar", controls, typeof(Scrollbar)).At(1240f, 144f);
         ((RectTransform)bar.transform).sizeDelta = new Vector2(20f, 144f);

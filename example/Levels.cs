@@ -30,11 +30,11 @@ static class Levels
     {
         Add("City_Level_1", () => CraneLevel("City_Level_1"));
         Add("City_Level_2", CheckpointLevel);
-        Add("City_Level_3", () => FireLevel("City_Level_3"));
+        Add("City_Level_3", () => FireLevel("City_Level_3", 1));
         Add("City_Level_4", () => ArrangeLevel("City_Level_4"));
         Add("City_Level_8", Yard);
         Add("City_Level_11", () => CraneLevel("City_Level_11"));
-        Add("City_Level_12", () => FireLevel("City_Level_12"));
+        Add("City_Level_12", () => FireLevel("City_Level_12", 2));
         Add("City_Level_13", () => ArrangeLevel("City_Level_13"));
         Add("City_Level_15", () => CraneLevel("City_Level_15"));
         Add("Nuclear_Level_1", () => CraneLevel("Nuclear_Level_1"));
@@ -114,11 +114,12 @@ static class Levels
     }
 
     // Fire against the clock, with a fire truck and a water helicopter.
-    static void FireLevel(string name)
+    static void FireLevel(string name, int fires)
     {
         var level = new Level(name, new[] { "Firetruck", "Water Helicopter" }, fireBriefing);
         level.Fire("Fire", 30f, 300f);
-        level.game.firecount = 1;
+        if (fires == 2) level.Fire("Fire (1)", 36f, 300f);
+        level.game.firecount = fires;
         level.game.usefire = true;
         level.game.usenocheckpointfire = true;
         level.game.usegametimer = true;
@@ -188,6 +189,7 @@ static class Levels
         GameObject pit = level.Thing("pit", 66f, -4f);
         GameObject concrete = Build.Obj("concrete", pit, typeof(BoxCollider2D)).At(0f, -1f);
         var stopper = Build.Obj("stopper", pit, typeof(BoxCollider2D)).At(0f, 0.5f).AddComponent<concrete_pit_stopper>();
+        stopper.GetComponent<BoxCollider2D>().isTrigger = true;
         stopper.detector = concrete;
         var fill = pit.AddComponent<concrete_pit>();
         fill.concrete = concrete;

@@ -18,6 +18,7 @@ public class VehicleTests : Play
         Assert.Equal(900f, Wheel("Police Car/wheel1"));
         Assert.Equal(900f, Wheel("Police Car/wheel2"));
         Assert.InRange(Get<EngineSound>("Police Car").vehiclesound.pitch, 1.3f, 1.6f);
+        Assert.True(Get<EngineSound>("Police Car").vehiclesound.isPlaying);
         Do("up " + Controls + "/Left", "wait 0.5");
         Assert.Equal(0f, Wheel("Police Car/wheel1"));
         Assert.Equal(0.5f, Get<EngineSound>("Police Car").vehiclesound.pitch);
@@ -86,8 +87,10 @@ public class VehicleTests : Play
     public void Switching_stops_the_old_vehicle_pans_and_moves_lights_and_sounds()
     {
         Begin("City_Level_8");
-        Assert.True(Get<AudioSource>("Police Car").isPlaying == false && Get<police_sound>("Police Car").policesound.isPlaying);
+        Assert.True(Get<police_sound>("Police Car").policesound.isPlaying);
         Do("down " + Controls + "/Left", "click " + Controls + "/Switch");
+        Assert.True(Get<EngineSound>("Police Car").vehiclesound.mute);
+        Assert.False(Get<EngineSound>("Excavator").vehiclesound.mute);
         Assert.Equal(0f, Wheel("Police Car/wheel1"));
         Assert.Equal(1, Game.vehicleindex);
         Do("wait 0.5");
@@ -166,7 +169,7 @@ public class VehicleTests : Play
     [Fact]
     public void Water_weakens_the_fire_which_regrows_above_100_and_goes_out_below_once()
     {
-        Begin("City_Level_3");
+        Begin("City_Level_12");
         Do("particles Firetruck/body/water Level_Objects/Fire/flames 50");
         Assert.Equal(300f, Get<ParticleSystem>("Level_Objects/Fire/flames").emissionRate);
         Do("click " + Controls + "/jointhook");
@@ -178,10 +181,14 @@ public class VehicleTests : Play
         Assert.InRange(flames.startLifetime, 5.14f, 5.16f);
         Do("particles Firetruck/body/water Level_Objects/Fire/flames 60", "wait 0.5");
         Assert.Null(Program.Lookup("Level_Objects/Fire"));
-        Assert.Equal(0, Game.firecount);
-        Assert.True(Game.firedoused);
+        Assert.Equal(1, Game.firecount);
+        Do("wait 3");
+        Assert.False(Game.firedoused || At("Canvas/Mission Successful Menu").activeSelf);
         Do("click " + Controls + "/jointhook");
         Assert.Equal(0f, Get<ParticleSystem>("Firetruck/body/water").emissionRate);
+        Do("click " + Controls + "/jointhook", "particles Firetruck/body/water Level_Objects/Fire (1)/flames 250", "wait 3");
+        Assert.Equal(0, Game.firecount);
+        Assert.True(Game.firedoused && At("Canvas/Mission Successful Menu").activeSelf);
     }
 
     [Fact]

@@ -380,7 +380,7 @@ namespace UnityEngine
 
         internal static Collider2D ColliderOf(GameObject go)
         {
-            return go.GetComponent<Collider2D>() ?? go.AddComponent<BoxCollider2D>();
+            return go.GetComponent<Collider2D>();
         }
 
         internal static void Touch(GameObject a, GameObject b, string message)
