@@ -2,15 +2,9 @@
 // loaded, IsLoaded() is false, and no call does more than return.
 using System;
 
-namespace GoogleMobileAds
-{
-    // The game imports this namespace; the service's own entry point stands here so it exists.
-    public static class MobileAds { }
-}
-
 namespace GoogleMobileAds.Api
 {
-    public enum AdPosition { Top, Bottom, TopLeft, TopRight, BottomLeft, BottomRight, Center }
+    public enum AdPosition { Bottom, TopRight }
 
     public class AdSize
     {

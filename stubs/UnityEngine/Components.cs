@@ -27,7 +27,7 @@ namespace UnityEngine
         // A blank sprite is one unit square, scaled by the object.
         public Bounds bounds
         {
-            get { return new Bounds(transform.position, new Vector3(Mathf.Abs(transform.localScale.x), Mathf.Abs(transform.localScale.y), 0f)); }
+            get { return new Bounds(new Vector3(Mathf.Abs(transform.localScale.x), Mathf.Abs(transform.localScale.y), 0f)); }
         }
     }
 
@@ -217,14 +217,9 @@ namespace UnityEngine.SceneManagement
     }
 }
 
-namespace UnityEngine.SocialPlatforms
-{
-    // The game imports this namespace and uses nothing from it.
-    public interface ILocalUser { }
-}
-
 namespace UnityEngine.SocialPlatforms.GameCenter
 {
-    // The game imports this namespace and uses nothing from it.
+    // The game imports this namespace and UnityEngine.SocialPlatforms and uses nothing from them;
+    // this type makes both exist.
     public class GameCenterPlatform { }
 }

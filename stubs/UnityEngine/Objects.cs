@@ -35,7 +35,6 @@ namespace UnityEngine
             if (go != null) Engine.keep.Add(go.transform.root.gameObject);
         }
         public static Object Instantiate(Object original) { return Engine.Instantiate(original); }
-        public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Instantiate(original); }
         public static Object[] FindObjectsOfType(Type type)
         {
             var found = Engine.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components)
@@ -99,7 +98,7 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-        public Component GetComponent(Type type)
+        Component GetComponent(Type type)
         {
             foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
             return null;
@@ -140,7 +139,6 @@ namespace UnityEngine
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
-        public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
     }
 
     public class Transform : Component, IEnumerable
@@ -158,7 +156,7 @@ namespace UnityEngine
             get { return parentTransform is null ? local : parentTransform.position + local; }
             set { local = parentTransform is null ? value : value - parentTransform.position; }
         }
-        public Transform parent { get { return parentTransform; } set { SetParent(value, true); } }
+        public Transform parent { get { return parentTransform; } }
         public Transform root { get { return parentTransform is null ? this : parentTransform.root; } }
         public int childCount { get { return children.Count; } }
 
@@ -231,12 +229,10 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
         public void StopCoroutine(IEnumerator routine) { Engine.coroutines.RemoveAll(c => ReferenceEquals(c.routine, routine)); }
-        public void StopCoroutine(Coroutine routine) { Engine.coroutines.Remove(routine); }
         public void StopAllCoroutines() { Engine.coroutines.RemoveAll(c => c.owner == this); }
 
         public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1f); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
-        public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.target == this); }
 
         public static void print(object message) { Debug.Log(message); }
     }

@@ -86,9 +86,8 @@ namespace UnityEngine.EventSystems
     }
 
     public class EventSystem : Behaviour { }
-    public class BaseInputModule : Behaviour { }
-    public class StandaloneInputModule : BaseInputModule { }
-    public class TouchInputModule : BaseInputModule
+    public class StandaloneInputModule : Behaviour { }
+    public class TouchInputModule : Behaviour
     {
         public bool forceModuleActive;
     }
