@@ -15,9 +15,8 @@ public class checkpoint_script : MonoBehaviour {
 		if (collision.transform.IsChildOf (gs.vehicles [gs.vehicleindex].transform)) {
 			gameObject.SetActive (false);
 			int index = System.Array.IndexOf (gs.checkpoints, gameObject);
-			if (index >= 0 && index < gs.checkpoints.Length - 1) {
-				gs.movetonextcheckpoint (index + 1);
-			} else {
+			gs.movetonextcheckpoint (index + 1);
+			if (index == gs.checkpoints.Length - 1) {
 				gs.createpmissionsuccessfulmenu ();
 			}
 		}

@@ -11,8 +11,9 @@ public class cloud : MonoBehaviour {
 	public float initialypos;
 
 	void Start () {
-		// Side by side, each a cloud width apart less the 0.2 overlap individualcloud wraps with.
-		float width = 2 * cloudobject.GetComponent<SpriteRenderer> ().bounds.extents.x - 0.2f;
+		// Evenly spaced, so that count + 1 gaps make the jump individualcloud wraps a cloud by:
+		// 2*(count+1)*extents - 0.2*(2*count+1).
+		float width = 2 * cloudobject.GetComponent<SpriteRenderer> ().bounds.extents.x - 0.2f * (2 * count + 1) / (count + 1);
 		for (int i = 0; i <= count; i++) {
 			GameObject c = Instantiate (cloudobject) as GameObject;
 			c.transform.SetParent (transform);
