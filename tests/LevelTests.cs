@@ -6,11 +6,6 @@ using Xunit;
 
 public class LevelTests : Play
 {
-    const string Box = "Canvas/Mission Box/mission box";
-    const string Controls = "Canvas/Control button";
-    bool Shown(string path) { return At(path).activeInHierarchy; }
-    Typewriter Typer { get { return Get<Typewriter>(Box + "/mission text"); } }
-
     // The crate is hooked, carried into the zone and let go.
     void Deliver()
     {

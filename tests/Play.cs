@@ -41,6 +41,12 @@ public abstract class Play : IDisposable
 
     protected game_script Game { get { return Get<game_script>("Main Camera"); } }
 
+    // A level's mission box and controls, as example/Level.cs lays them out.
+    protected const string Box = "Canvas/Mission Box/mission box";
+    protected const string Controls = "Canvas/Control button";
+    protected Typewriter Typer { get { return Get<Typewriter>(Box + "/mission text"); } }
+    protected bool Shown(string path) { return At(path).activeInHierarchy; }
+
     // The level's mission text is read and tapped away, so the controls show.
     protected void Begin(string level)
     {

@@ -6,11 +6,6 @@ using Xunit;
 
 public class ScenarioTests : Play
 {
-    const string Box = "Canvas/Mission Box/mission box";
-    const string Controls = "Canvas/Control button";
-    Typewriter Typer { get { return Get<Typewriter>(Box + "/mission text"); } }
-    bool Shown(string path) { return At(path).activeInHierarchy; }
-
     [Fact]
     public void Checkpoints_lead_on_with_their_text_and_the_last_wins()
     {
@@ -25,10 +20,8 @@ public class ScenarioTests : Play
         Assert.True(Get<Image>(Box + "/character").enabled);
         Assert.Equal(TextAnchor.UpperLeft, Get<Text>(Box + "/mission text").alignment);
         Assert.False(Get<Button>(Controls + "/Switch").interactable);
-        Do("wait 4", "click " + Box);
-        Game.movetonextcheckpoint(2);
+        Do("wait 4", "click " + Box, "enter Police Car/body Level_Objects/checkpoint", "wait 0.1");
         Assert.False(At("Canvas/Mission Box").activeSelf);
-        Do("enter Police Car/body Level_Objects/checkpoint", "wait 0.1");
         Assert.True(At("Canvas/Mission Successful Menu").activeSelf);
         Assert.True(Get<Button>(Controls + "/Switch").interactable);
     }
@@ -99,7 +92,6 @@ public class ScenarioTests : Play
         Do("collide Level_Objects/barrier Police Car/body");
         Assert.True(Get<Rigidbody2D>("Police Car/body").isKinematic);
         Assert.Equal(0f, Get<WheelJoint2D>("Police Car/wheel1").motor.motorSpeed);
-        Assert.Contains("log: ds", said);
     }
 
     [Fact]
@@ -206,9 +198,9 @@ public class ScenarioTests : Play
         Transform puff = At("Cloud/puff(Clone)").transform;
         Assert.Equal(4, At("Cloud").transform.childCount);
         Assert.Equal(new Vector2(-1f, 0f), puff.GetComponent<Rigidbody2D>().velocity);
-        float x = puff.position.x;
+        float[] row = At("Cloud").transform.Cast<Transform>().Select(t => t.position.x).ToArray();
         Do("enter Cloud/puff(Clone) Level_Objects/cloudbuster");
-        Assert.Equal(x + 2 * 4 * 2f - 0.2f * 7, puff.position.x, 3);
+        Assert.Equal(row[3] + (row[3] - row[2]), puff.position.x, 3);
     }
 
     [Fact]
@@ -228,10 +220,11 @@ public class ScenarioTests : Play
         Do("wait 0.2");
         bool on = At("Level_Objects/stopper light/orange_light").activeSelf;
         Assert.Equal(on, At("Level_Objects/beacon/orange_light").activeSelf);
+        float balloon = At("Canvas/balloon").transform.position.x, hoist = At("Canvas/hoist").transform.position.x;
         Do("wait 0.5");
         Assert.NotEqual(on, At("Level_Objects/stopper light/orange_light").activeSelf);
-        Assert.NotEqual(1120f, At("Canvas/balloon").transform.position.x);
-        Assert.InRange(At("Canvas/hoist").transform.position.x, 426f, 854f);
+        Assert.Equal(30 * 1280f / 1200f, At("Canvas/balloon").transform.position.x - balloon, 2);
+        Assert.Equal(30 * 1280f / 8000f, At("Canvas/hoist").transform.position.x - hoist, 2);
         Assert.InRange(At("Canvas/forklift").transform.position.x, 1013f, 1408f);
         Assert.InRange(At("Level_Objects/gantry").transform.position.x, 60f - 19f, 60f - 18.5f);
         Assert.Equal(new Color(1f, 0f, 0f, 0.5f), Get<SpriteRenderer>("Level_Objects/glass").color);

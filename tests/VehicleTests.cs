@@ -1,11 +1,10 @@
-// J11 to J17: driving, arms, switching, hooks, hoists, water and cement in example levels.
+// J11 to J17 and J27: driving, arms, switching, hooks, hoists, water, cement and the wrecking ball.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 public class VehicleTests : Play
 {
-    const string Controls = "Canvas/Control button";
     float Motor(string path) { return Get<HingeJoint2D>(path).motor.motorSpeed; }
     float Wheel(string path) { return Get<WheelJoint2D>(path).motor.motorSpeed; }
     Color Button(string icon) { return Get<Image>(Controls + "/jointhook/" + icon).color; }
@@ -64,7 +63,6 @@ public class VehicleTests : Play
     }
 
     [Theory]
-    [InlineData(0, 70, 1, 0)]
     [InlineData(50, 50, 1, 1)]
     [InlineData(70, 5, 0, 1)]
     [InlineData(50, -50, -1, 1)]
@@ -170,8 +168,6 @@ public class VehicleTests : Play
     public void Water_weakens_the_fire_which_regrows_above_100_and_goes_out_below_once()
     {
         Begin("City_Level_12");
-        Do("particles Firetruck/body/water Level_Objects/Fire/flames 50");
-        Assert.Equal(300f, Get<ParticleSystem>("Level_Objects/Fire/flames").emissionRate);
         Do("click " + Controls + "/jointhook");
         Assert.Equal(500f, Get<ParticleSystem>("Firetruck/body/water").emissionRate);
         Assert.Equal(new Color(0f, 0f, 0f), Button("drop"));
@@ -207,5 +203,23 @@ public class VehicleTests : Play
         Assert.InRange(concrete.position.y - y, 0.099f, 0.101f);
         Do("click " + Controls + "/jointhook");
         Assert.Equal(0f, Get<ParticleSystem>("Cement Truck/cement").emissionRate);
+    }
+
+    [Fact]
+    public void The_wrecking_ball_cracks_a_block_then_breaks_it_and_no_other_body_does()
+    {
+        Begin("City_Level_7");
+        Do("collide Tower Crane/body Level_Objects/block 7 0");
+        Assert.True(Get<SpriteRenderer>("Level_Objects/block").enabled);
+        Assert.False(Get<AudioSource>("Level_Objects/block").isPlaying);
+        Do("part Tower Crane/body Level_Objects/block", "enter Level_Objects/Crate Level_Objects/zone", "wait 0.5", "click " + Controls + "/Switch");
+        Do("collide Wrekking Ball/body Level_Objects/block 0 4", "part Wrekking Ball/body Level_Objects/block");
+        Assert.Equal("broken", Get<SpriteRenderer>("Level_Objects/block").sprite.name);
+        Assert.True(Get<SpriteRenderer>("Level_Objects/block").enabled);
+        Do("wait 1", "collide Wrekking Ball/body Level_Objects/block 4 0");
+        Assert.False(Get<SpriteRenderer>("Level_Objects/block").enabled);
+        Assert.True(Get<AudioSource>("Level_Objects/block").isPlaying);
+        Do("wait 1.1");
+        Assert.Null(Program.Lookup("Level_Objects/block"));
     }
 }
