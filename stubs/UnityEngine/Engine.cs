@@ -378,22 +378,17 @@ namespace UnityEngine
             }
         }
 
-        internal static Collider2D ColliderOf(GameObject go)
-        {
-            return go.GetComponent<Collider2D>();
-        }
-
         internal static void Touch(GameObject a, GameObject b, string message)
         {
-            SendAll(a, message, ColliderOf(b));
-            SendAll(b, message, ColliderOf(a));
+            SendAll(a, message, b.GetComponent<Collider2D>());
+            SendAll(b, message, a.GetComponent<Collider2D>());
         }
 
         internal static void Collide(Contact c, string message)
         {
             Vector3 point = (c.a.transform.position + c.b.transform.position) * 0.5f;
-            SendAll(c.a, message, new Collision2D(ColliderOf(c.b), point, c.velocity));
-            SendAll(c.b, message, new Collision2D(ColliderOf(c.a), point, new Vector2(-c.velocity.x, -c.velocity.y)));
+            SendAll(c.a, message, new Collision2D(c.b.GetComponent<Collider2D>(), point, c.velocity));
+            SendAll(c.b, message, new Collision2D(c.a.GetComponent<Collider2D>(), point, new Vector2(-c.velocity.x, -c.velocity.y)));
         }
 
         static void EndOfFrame()
