@@ -31,7 +31,7 @@ public class hook_script : MonoBehaviour
     /// </summary>
     void OnCollisionStay2D(Collision2D collision)
     {
-        collider = collision.collider;
+        Collider2D collider = collision.collider;
         // Matching is by exact object name, so renamed or numbered copies such as "Crate (1)" are
         // never grabbable.
         if(collider.name == "Barrel")
@@ -137,6 +137,12 @@ public class hook_script : MonoBehaviour
             colliding = true;
             contactPoint = collision.contacts[0].point;
             targetobject = collision.gameObject;
+        }
+        // Only a listed object is kept, and not while joined, so grab and release both use the
+        // collider that was joined.
+        if(!connection && targetobject == collision.gameObject)
+        {
+            this.collider = collider;
         }
     }
 
@@ -246,8 +252,7 @@ public class hook_script : MonoBehaviour
     }
 
     /// <summary>
-    /// Removes the hinge and undoes the count; uses the latest collider seen, not the one it was
-    /// joined to.
+    /// Removes the hinge and undoes the count of the collider it was joined to.
     /// </summary>
     public void destroyhingejoint()
     {
@@ -256,8 +261,6 @@ public class hook_script : MonoBehaviour
         connection = false;
         GameObject objectcounter = GameObject.Find("Main Camera");
         game_script scriptcounter = objectcounter.GetComponent<game_script>();
-        // If the hook touched another object since grabbing, the platform check runs on that newer
-        // collider, so the count may differ from the one added.
         if(collider.name != "platform")
         {
             scriptcounter.jointcount-=1;

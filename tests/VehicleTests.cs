@@ -135,6 +135,10 @@ public class VehicleTests : Play
         Do("part Tower Crane/hook Level_Objects/Crate", "collide Tower Crane/hook Level_Objects/platform",
            "click " + Controls + "/jointhook", "click " + Controls + "/jointhook");
         Assert.Equal(0, Game.jointcount);
+        Do("click " + Controls + "/jointhook", "collide Tower Crane/hook Tower Crane/body", "click " + Controls + "/jointhook");
+        Assert.Equal(0, Game.jointcount);
+        Do("click " + Controls + "/jointhook");
+        Assert.Equal(0, Game.jointcount);
 
         Begin("Docks_Level_6");
         Do("click " + Controls + "/Switch", "collide Cargo Helicopter/hook Level_Objects/Tug Boat Holder", "click " + Controls + "/jointhook");
