@@ -9,12 +9,12 @@ public class GUI_script : MonoBehaviour
     /// Integer division happens before the float conversion, so the cell size is truncated; e.g.
     /// 1334 wide gives 66, not 66.7.
     /// </summary>
-    private float screenwidth = Screen.width/20;
+    private float screenwidth;
     /// <summary>
-    /// Read once when the component is created, so a later resolution or orientation change is not
-    /// picked up by these cells.
+    /// Read again each frame in Update, so a resolution or orientation change is picked up by these
+    /// cells.
     /// </summary>
-    private float screenheight = Screen.height/20;
+    private float screenheight;
     // Start is called before the first frame update
     void Start()
     {
@@ -24,6 +24,8 @@ public class GUI_script : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        screenwidth = Screen.width/20;
+        screenheight = Screen.height/20;
         // Control Button
 
         // Left button

@@ -44,6 +44,9 @@ public class LevelTests : Play
         Assert.True(Shown(Controls));
         Assert.False(At("Canvas/Mission Box").activeSelf);
         Assert.Equal(new Vector3(64f, 72f, 0f), At(Controls + "/Left").transform.position);
+        Screen.width = 1920;
+        Do("wait 0.1");
+        Assert.Equal(new Vector3(96f, 72f, 0f), At(Controls + "/Left").transform.position);
     }
 
     [Fact]
