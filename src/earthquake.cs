@@ -33,8 +33,8 @@ public class earthquake : MonoBehaviour {
 
     void OnTriggerEnter2D(Collider2D coll)
     {
-        // Expects a collider with a parent; one with no parent throws here.
-        if (coll.gameObject.transform.parent.name == "Police Car" && start == false)
+        // Only a collider whose parent is the Police Car starts the earthquake.
+        if (coll.gameObject.transform.parent != null && coll.gameObject.transform.parent.name == "Police Car" && start == false)
         {
             start = true;
             StartCoroutine(WaitAndStop());

@@ -1743,8 +1743,8 @@ public void loadlevelnextbutton(){
 	{
 
 
-			// Unlike nextlevel, this skips the middleupdatedbvoid check and always writes
-			// rewardlevel, so it can set progress lower than what is stored.
+		// Like nextlevel, progress is written only when it would go up.
+		if (!middleupdatedbvoid ()) {
 			updatedb ();
 
 			if (cityreward) {
@@ -1758,7 +1758,7 @@ public void loadlevelnextbutton(){
 			}else if (desertreward) {
 				PlayerPrefs.SetInt ("desertlevelstatus", rewardlevel);
 			}
-
+		}
 
 	}
 

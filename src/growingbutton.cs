@@ -27,7 +27,7 @@ public class growingbutton : MonoBehaviour
         {
             if (transform.localScale.x >= min)
             {
-                transform.localScale = new Vector3(transform.localScale.x - factor, transform.localScale.y - factor, transform.position.z);
+                transform.localScale = new Vector3(transform.localScale.x - factor, transform.localScale.y - factor, transform.localScale.z);
 
             }
             else
@@ -41,7 +41,7 @@ public class growingbutton : MonoBehaviour
         {
             if (transform.localScale.x <= max)
             {
-                transform.localScale = new Vector3(transform.localScale.x + factor, transform.localScale.y + factor, transform.position.z);
+                transform.localScale = new Vector3(transform.localScale.x + factor, transform.localScale.y + factor, transform.localScale.z);
             }
             else
             {

@@ -40,8 +40,8 @@ public class locomotive : MonoBehaviour {
 			locomotivesoundplayed = false;
 		}
 
-		// Runs after the pause check, so mute ends up following only the sound setting.
-		if(PlayerPrefs.GetInt("soundstatus") == 0)
+		// Runs after the pause check, and keeps the sound muted while paused.
+		if(PlayerPrefs.GetInt("soundstatus") == 0 && local1.GetComponent<game_script> ().pausestate == false)
 		{
 			locosound.mute = false;
 		}
