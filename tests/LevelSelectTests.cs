@@ -1,4 +1,4 @@
-// J6 to J8: a level-select scene, as a player runs it.
+// A level-select scene, as a player runs it.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

@@ -1,4 +1,4 @@
-// J9, J10, J18, J20 to J24: a level and its menus, goals, timer and progress.
+// A level and its menus, goals, timer and progress.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

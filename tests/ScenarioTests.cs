@@ -1,4 +1,4 @@
-// J19, J25 and J26: checkpoints, the level scripts and the ambience, in example levels.
+// Checkpoints, the level scripts and the ambience, in example levels.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

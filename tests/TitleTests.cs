@@ -1,4 +1,4 @@
-// J1 to J5: the title scene, as a player runs it.
+// The title scene, as a player runs it.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// J11 to J17 and J27: driving, arms, switching, hooks, hoists, water, cement and the wrecking ball.
+// Driving, arms, switching, hooks, hoists, water, cement and the wrecking ball.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
