@@ -14,8 +14,7 @@ public class Timer : MonoBehaviour {
 		text = transform.Find ("time").GetComponent<Text>();
 		text.color = Color.green;
 
-		GameObject l1 = GameObject.Find ("Main Camera");
-		gs = l1.GetComponent<game_script> ();
+		gs = GameObject.Find ("Main Camera").GetComponent<game_script> ();
 
 		// Awake disables this object when the game timer is unused, so Start and the repeating
 		// display never run.

@@ -42,12 +42,10 @@ public class fill_detector : MonoBehaviour {
 		// leaving the zone clears the flag again.
 		if (checkalltrue () == true) {
 			targetacheived = true;
-			GameObject l1  = GameObject.Find ("Main Camera");
-			l1.GetComponent<game_script>().objectsfilledstate = true;
+			GameObject.Find ("Main Camera").GetComponent<game_script>().objectsfilledstate = true;
 		} else {
 			targetacheived = false;
-			GameObject l2  = GameObject.Find ("Main Camera");
-			l2.GetComponent<game_script>().objectsfilledstate = false;
+			GameObject.Find ("Main Camera").GetComponent<game_script>().objectsfilledstate = false;
 		}
 	}
 

@@ -18,14 +18,14 @@ public class joint_sound2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		GameObject local1 = GameObject.Find ("Main Camera");
+		GameObject maincamera = GameObject.Find ("Main Camera");
 		// Only the vehicle at vehicleindex in game_script may be heard; the others are muted.
-		GameObject temp = local1.GetComponent<game_script> ().vehicles [local1.GetComponent<game_script> ().vehicleindex];
+		GameObject selectedvehicle = maincamera.GetComponent<game_script> ().vehicles [maincamera.GetComponent<game_script> ().vehicleindex];
 
-		if (local1.GetComponent<game_script>().pausestate == true) {
+		if (maincamera.GetComponent<game_script>().pausestate == true) {
 			jointsound.mute = true;
 		} else if(PlayerPrefs.GetInt("soundstatus") == 0) {
-			if (transform.gameObject == temp) {
+			if (transform.gameObject == selectedvehicle) {
 				jointsound.mute = false;
 			} else {
 				jointsound.mute = true;

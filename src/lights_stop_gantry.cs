@@ -9,12 +9,11 @@ public class lights_stop_gantry : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		GameObject temp1 = GameObject.Find ("Main Camera").gameObject;
-		game_script tempgs = temp1.GetComponent<game_script>();
+		game_script gs = GameObject.Find ("Main Camera").GetComponent<game_script>();
 
 		// The light sits two levels below the vehicle root, so it shows only for the selected
 		// vehicle.
-		if (transform.parent.parent.gameObject == tempgs.vehicles [tempgs.vehicleindex]) {
+		if (transform.parent.parent.gameObject == gs.vehicles [gs.vehicleindex]) {
 			transform.Find("Light").gameObject.SetActive(true);
 		} else {
 			transform.Find ("Light").gameObject.SetActive(false);

@@ -13,19 +13,17 @@ public class lights_stop_police : MonoBehaviour {
 	void Update () {
 		// Normal lights hang directly under the vehicle; special ones sit one level deeper.
 		if (special == false) {
-			GameObject temp1 = GameObject.Find ("Main Camera").gameObject;
-			game_script tempgs = temp1.GetComponent<game_script>();
+			game_script gs = GameObject.Find ("Main Camera").GetComponent<game_script>();
 
-			if (transform.parent.gameObject == tempgs.vehicles [tempgs.vehicleindex]) {
+			if (transform.parent.gameObject == gs.vehicles [gs.vehicleindex]) {
 				transform.Find ("Light").gameObject.SetActive(true);
 			} else {
 				transform.Find ("Light").gameObject.SetActive(false);
 			}
 		} else {
-			GameObject temp1 = GameObject.Find ("Main Camera").gameObject;
-			game_script tempgs = temp1.GetComponent<game_script>();
+			game_script gs = GameObject.Find ("Main Camera").GetComponent<game_script>();
 
-			if (transform.parent.transform.parent.gameObject == tempgs.vehicles [tempgs.vehicleindex]) {
+			if (transform.parent.transform.parent.gameObject == gs.vehicles [gs.vehicleindex]) {
 				transform.Find ("Light").gameObject.SetActive(true);
 			} else {
 				transform.Find ("Light").gameObject.SetActive(false);

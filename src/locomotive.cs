@@ -12,10 +12,10 @@ public class locomotive : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		GameObject local1 = GameObject.Find ("Main Camera");
+		GameObject maincamera = GameObject.Find ("Main Camera");
 
 		// Paused mutes the sound; otherwise the soundstatus setting decides.
-		if (local1.GetComponent<game_script> ().pausestate == true) {
+		if (maincamera.GetComponent<game_script> ().pausestate == true) {
 			locosound.mute = true;
 		} else if(PlayerPrefs.GetInt("soundstatus") == 0) {
 			locosound.mute = false;
@@ -24,11 +24,11 @@ public class locomotive : MonoBehaviour {
 		}
 
 		// The sound plays only while the selected vehicle is named "Locomotive".
-		if (local1.GetComponent<game_script> ().vehicles [local1.GetComponent<game_script> ().vehicleindex].gameObject.name == "Locomotive") {
+		if (maincamera.GetComponent<game_script> ().vehicles [maincamera.GetComponent<game_script> ().vehicleindex].gameObject.name == "Locomotive") {
 			if (locomotivesoundplayed == false && locosound.isPlaying == false) {
 				// Both x values are rounded to 0.1 first; the sound starts once the camera is
 				// within 5 units of the body.
-				if (Mathf.Abs (Mathf.Round(local1.transform.position.x * 10f) / 10f - Mathf.Round(local1.GetComponent<game_script> ().vehicles [local1.GetComponent<game_script> ().vehicleindex].gameObject.transform.Find("body").position.x * 10f) / 10f) < 5f){
+				if (Mathf.Abs (Mathf.Round(maincamera.transform.position.x * 10f) / 10f - Mathf.Round(maincamera.GetComponent<game_script> ().vehicles [maincamera.GetComponent<game_script> ().vehicleindex].gameObject.transform.Find("body").position.x * 10f) / 10f) < 5f){
 					locosound.Play ();
 					// Plays once per selection; the flag clears only when another vehicle is
 					// chosen.
@@ -41,7 +41,7 @@ public class locomotive : MonoBehaviour {
 		}
 
 		// Runs after the pause check, and keeps the sound muted while paused.
-		if(PlayerPrefs.GetInt("soundstatus") == 0 && local1.GetComponent<game_script> ().pausestate == false)
+		if(PlayerPrefs.GetInt("soundstatus") == 0 && maincamera.GetComponent<game_script> ().pausestate == false)
 		{
 			locosound.mute = false;
 		}

@@ -9,18 +9,18 @@ public class metro : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		GameObject l1 = GameObject.Find ("Main Camera");
-		GameObject l2 = GameObject.Find ("Canvas").transform.Find ("Mission Box").gameObject;
+		GameObject maincamera = GameObject.Find ("Main Camera");
+		GameObject missionbox = GameObject.Find ("Canvas").transform.Find ("Mission Box").gameObject;
 
 		// The train moves only after placement, while not paused and with the mission box hidden.
-		if (l1.GetComponent<game_script> ().objectsplaced == true && l1.GetComponent<game_script>().pausestate == false && l2.activeSelf == false) {
+		if (maincamera.GetComponent<game_script> ().objectsplaced == true && maincamera.GetComponent<game_script>().pausestate == false && missionbox.activeSelf == false) {
 
-			l1.GetComponent<game_script> ().followvehiclescript = false;
+			maincamera.GetComponent<game_script> ().followvehiclescript = false;
 
 			// The camera follows only on x, so its height and depth stay as they were.
-			Vector3 temp1 = l1.transform.position;
+			Vector3 temp1 = maincamera.transform.position;
 			temp1.x = transform.position.x;
-			l1.transform.position = temp1;
+			maincamera.transform.position = temp1;
 
 			Vector3 temp2 = transform.position;
 			// Fixed 0.04 units per frame, so the train speed depends on frame rate.

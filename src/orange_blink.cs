@@ -15,12 +15,11 @@ public class orange_blink : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		GameObject temp1 = GameObject.Find ("Main Camera").gameObject;
-		game_script tempgs = temp1.GetComponent<game_script>();
+		game_script gs = GameObject.Find ("Main Camera").GetComponent<game_script>();
 
 		// Blinks only while its grandparent is the selected vehicle; otherwise the light is forced
 		// off.
-		if (transform.parent.parent.gameObject == tempgs.vehicles [tempgs.vehicleindex]) {
+		if (transform.parent.parent.gameObject == gs.vehicles [gs.vehicleindex]) {
 			blink = true;
 		} else {
 			blink = false;

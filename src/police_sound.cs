@@ -12,14 +12,14 @@ public class police_sound : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		GameObject local1 = GameObject.Find ("Main Camera");
+		GameObject maincamera = GameObject.Find ("Main Camera");
 		// Only the selected vehicle's siren can be heard, and only while not paused with sound on.
-		GameObject temp = local1.GetComponent<game_script> ().vehicles [local1.GetComponent<game_script> ().vehicleindex];
+		GameObject selectedvehicle = maincamera.GetComponent<game_script> ().vehicles [maincamera.GetComponent<game_script> ().vehicleindex];
 
-		if (local1.GetComponent<game_script>().pausestate == true) {
+		if (maincamera.GetComponent<game_script>().pausestate == true) {
 			policesound.mute = true;
 		} else if(PlayerPrefs.GetInt("soundstatus") == 0) {
-			if (transform.gameObject == temp) {
+			if (transform.gameObject == selectedvehicle) {
 				policesound.mute = false;
 			} else {
 				policesound.mute = true;
@@ -28,11 +28,11 @@ public class police_sound : MonoBehaviour {
 			policesound.mute = true;
 		}
 
-		if (local1.GetComponent<game_script> ().vehicles [local1.GetComponent<game_script> ().vehicleindex].gameObject == transform.gameObject) {
+		if (maincamera.GetComponent<game_script> ().vehicles [maincamera.GetComponent<game_script> ().vehicleindex].gameObject == transform.gameObject) {
 			if (!policesound.isPlaying) {
 				// Both x values are rounded to 0.1; the siren starts when the camera is within 5
 				// units of the body.
-				if (Mathf.Abs (Mathf.Round(local1.transform.position.x * 10f) / 10f - Mathf.Round(local1.GetComponent<game_script> ().vehicles [local1.GetComponent<game_script> ().vehicleindex].gameObject.transform.Find("body").position.x * 10f) / 10f) < 5f){
+				if (Mathf.Abs (Mathf.Round(maincamera.transform.position.x * 10f) / 10f - Mathf.Round(maincamera.GetComponent<game_script> ().vehicles [maincamera.GetComponent<game_script> ().vehicleindex].gameObject.transform.Find("body").position.x * 10f) / 10f) < 5f){
 					policesound.Play ();
 				}
 			}

@@ -11,9 +11,8 @@ public class tutorial : MonoBehaviour {
 
 	public void destroyself()
 	{
-		GameObject local1 = GameObject.Find ("Main Camera");
 		// The flag is set before the tutorial object is destroyed.
-		local1.GetComponent<game_script> ().useintermediatepersonalarrow = true;
+		GameObject.Find ("Main Camera").GetComponent<game_script> ().useintermediatepersonalarrow = true;
 
 		Destroy (transform.gameObject);
 	}
