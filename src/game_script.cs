@@ -409,11 +409,11 @@ public class game_script : MonoBehaviour {
 			}
 		}
 
-		Vector3 v2 = transform.position;
+		Vector3 clamped = transform.position;
 		// The clamp runs after both following and panning, so the camera never leaves the xmin to
 		// xmax range, whatever the vehicle does.
-		v2.x = Mathf.Clamp(transform.position.x, this.xmin, this.xmax);
-		transform.position = v2;
+		clamped.x = Mathf.Clamp(transform.position.x, this.xmin, this.xmax);
+		transform.position = clamped;
 
 		// Every physics step that meets a goal starts a new WaitAndsucceed. Only the first one to
 		// show the success menu matters, because that menu sets masterstop and stops all
@@ -592,8 +592,8 @@ public class game_script : MonoBehaviour {
 				tempdirection1 = direction;
 			} else {
 				
-				var tempvehicle = vehicles [vehicleindex].GetComponentsInChildren<WheelJoint2D> ();
-				foreach (WheelJoint2D i in tempvehicle) {
+				var wheels = vehicles [vehicleindex].GetComponentsInChildren<WheelJoint2D> ();
+				foreach (WheelJoint2D i in wheels) {
 
 					// JointMotor2D is a struct. Changing motorSpeed does nothing until the copy is
 					// assigned back to the joint's motor.
@@ -632,14 +632,14 @@ public class game_script : MonoBehaviour {
 
 		oldtransform = vehicles [vehicleindex].transform;
 
-		GameObject g1 = GameObject.Find ("Canvas").transform.Find ("Control button").Find ("head").gameObject;
+		GameObject head = GameObject.Find ("Canvas").transform.Find ("Control button").Find ("head").gameObject;
 
 		// The index wraps back to 0 after the last vehicle.
 		if (vehicleindex == (vehicles.Length - 1)) {
 			// The controls are stopped while vehicleindex still points at the old vehicle. Every
 			// joint and move call targets the current index, so resetting after the change would
 			// leave the old vehicle's motors running.
-			g1.GetComponent<Joystick> ().resetjoystick ();
+			head.GetComponent<Joystick> ().resetjoystick ();
 
 			joint1action(0);
 			joint2action(0);
@@ -649,7 +649,7 @@ public class game_script : MonoBehaviour {
 			vehicleindex = 0;
 
 		} else {
-			g1.GetComponent<Joystick> ().resetjoystick ();
+			head.GetComponent<Joystick> ().resetjoystick ();
 			joint1action(0);
 			joint2action(0);
 			joint3action(0);
@@ -1153,35 +1153,35 @@ public class game_script : MonoBehaviour {
 		} else if (vehicles [vehicleindex].name == "Cargo Helicopter") {
 			vehicles [vehicleindex].transform.Find ("hook").gameObject.GetComponent<hook_script> ().jointaction ();
 		} else if (vehicles [vehicleindex].name == "Firetruck") {
-			GameObject temp = vehicles [vehicleindex].transform.Find ("body").Find ("water").gameObject;
+			GameObject water = vehicles [vehicleindex].transform.Find ("body").Find ("water").gameObject;
 
 
 			// Each press toggles the water cannon on or off; a held press does not spray.
-			if (temp.GetComponent<watercannon_script> ().emmission) {
-				temp.GetComponent<watercannon_script> ().emmission = false;
+			if (water.GetComponent<watercannon_script> ().emmission) {
+				water.GetComponent<watercannon_script> ().emmission = false;
 			} else {
-				temp.GetComponent<watercannon_script> ().emmission = true;
+				water.GetComponent<watercannon_script> ().emmission = true;
 			}
 
 
 
 		} else if (vehicles [vehicleindex].name == "Water Helicopter") {
-			GameObject temp = vehicles [vehicleindex].transform.Find ("body").Find ("water").gameObject;
+			GameObject water = vehicles [vehicleindex].transform.Find ("body").Find ("water").gameObject;
 
-			if (temp.GetComponent<watercannon_script> ().emmission) {
-				temp.GetComponent<watercannon_script> ().emmission = false;
+			if (water.GetComponent<watercannon_script> ().emmission) {
+				water.GetComponent<watercannon_script> ().emmission = false;
 			} else {
-				temp.GetComponent<watercannon_script> ().emmission = true;
+				water.GetComponent<watercannon_script> ().emmission = true;
 			}
 
 		} else if (vehicles [vehicleindex].name == "Cement Truck") {
-			GameObject temp = vehicles [vehicleindex].transform.Find ("cement").gameObject;
+			GameObject cement = vehicles [vehicleindex].transform.Find ("cement").gameObject;
 
 			// Each press toggles pouring on or off.
-			if (temp.GetComponent<cement_mixer_script> ().pour) {
-				temp.GetComponent<cement_mixer_script> ().pour = false;
+			if (cement.GetComponent<cement_mixer_script> ().pour) {
+				cement.GetComponent<cement_mixer_script> ().pour = false;
 			} else {
-				temp.GetComponent<cement_mixer_script> ().pour = true;
+				cement.GetComponent<cement_mixer_script> ().pour = true;
 			}
 		}
 
@@ -1198,11 +1198,10 @@ public class game_script : MonoBehaviour {
 			checkpoints [index].gameObject.SetActive (true);
 			GameObject.Find ("Canvas").transform.Find ("Mission Box").gameObject.SetActive(true);
 
-			string tempstring = checkpoints [index].gameObject.GetComponent<checkpoint_script> ().missionstring;
 			// Setting i to 0 makes the typewriter start the new text from its first character.
 			GameObject.Find ("Canvas").transform.Find ("Mission Box").Find("mission box").Find("mission text").GetComponent<Typewriter>().i=0;
 			GameObject.Find ("Canvas").transform.Find ("Mission Box").Find("mission box").Find("mission text").GetComponent<Typewriter>().displaymissionbox=true;
-			GameObject.Find ("Canvas").transform.Find ("Mission Box").Find ("mission box").Find ("mission text").GetComponent<Typewriter> ().DisplayText = tempstring;
+			GameObject.Find ("Canvas").transform.Find ("Mission Box").Find ("mission box").Find ("mission text").GetComponent<Typewriter> ().DisplayText = checkpoints [index].gameObject.GetComponent<checkpoint_script> ().missionstring;
 
 			GameObject.Find ("Canvas").transform.Find ("Mission Box").Find ("mission box").Find ("character").gameObject.GetComponent<Image>().enabled=true;
 
@@ -1619,12 +1618,12 @@ public void loadlevelnextbutton(){
 				}
 			}
 		} else if (vehicles [vehicleindex].name == "Gantry Crane" || vehicles [vehicleindex].name == "Gantry Crane Train") {
-			GameObject temp1 = vehicles [vehicleindex].transform.Find ("hook").Find ("jointpoint1").gameObject;
-			GameObject temp2 = vehicles [vehicleindex].transform.Find ("hook").Find ("jointpoint2").gameObject;
+			GameObject jointpoint1 = vehicles [vehicleindex].transform.Find ("hook").Find ("jointpoint1").gameObject;
+			GameObject jointpoint2 = vehicles [vehicleindex].transform.Find ("hook").Find ("jointpoint2").gameObject;
 
 			// Either attach point holding a joint counts as attached. Both must be free of contact
 			// for the button to show white.
-			if (temp1.GetComponent<HingeJoint2D> () != null || temp2.GetComponent<HingeJoint2D> () != null) {
+			if (jointpoint1.GetComponent<HingeJoint2D> () != null || jointpoint2.GetComponent<HingeJoint2D> () != null) {
 
 				GameObject.Find ("Canvas").transform.Find ("Control button").Find ("jointhook").Find ("hook").gameObject.GetComponent<Image> ().color = new Color (0f, 0f, 0f);
 			} else {
@@ -1979,7 +1978,7 @@ public void loadlevelnextbutton(){
 			// The bar fills to only a quarter of its width from loading progress. At the 0.9
 			// cut-off the x scale is 0.9 / 4 = 0.225, and from there the progressbar component,
 			// started below, takes over the rest.
-			loading.transform.Find ("obj").Find ("white").Find ("green").transform.localScale = new Vector3 (((float)async.progress / 4f)*1, 1, 1);
+			loading.transform.Find ("obj").Find ("white").Find ("green").transform.localScale = new Vector3 ((async.progress / 4f)*1, 1, 1);
 
 			// At 0.9 the loop starts the delayed activation in waitsec and hands the bar to
 			// progressbar, then stops polling. Without the break the loop would spin on a value
@@ -2040,9 +2039,9 @@ public void loadlevelnextbutton(){
 		{
 		// The back button is added only on iPhone. Update shows or hides it together with the
 		// control panel.
-		GameObject cn = Instantiate(Resources.Load("back", typeof(GameObject))) as GameObject;
-		cn.name = "backbutton";
-		cn.transform.SetParent(GameObject.Find("Canvas").transform.Find("Control button").transform, false);
+		GameObject backbutton = Instantiate(Resources.Load("back", typeof(GameObject))) as GameObject;
+		backbutton.name = "backbutton";
+		backbutton.transform.SetParent(GameObject.Find("Canvas").transform.Find("Control button").transform, false);
 		}
 	}
 

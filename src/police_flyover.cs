@@ -16,11 +16,11 @@ public class police_flyover : MonoBehaviour {
 	{
 		// Expects the entering collider to have a parent; a root object would throw here.
 		if (coll.gameObject.transform.parent.name == "Police Car") {
-			HingeJoint2D temp = transform.parent.Find ("body").gameObject.GetComponent<HingeJoint2D>();
+			HingeJoint2D joint = transform.parent.Find ("body").gameObject.GetComponent<HingeJoint2D>();
 			// JointMotor2D is a struct, so it is copied, changed and assigned back to take effect.
-			JointMotor2D motor = temp.motor;
+			JointMotor2D motor = joint.motor;
 			motor.motorSpeed = 10f;
-			temp.motor = motor;
+			joint.motor = motor;
 		}
 	}
 }
