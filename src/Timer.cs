@@ -48,8 +48,8 @@ public class Timer : MonoBehaviour {
 
 		if (gs.gametime > 0) {
 			int intTime = (int)gs.gametime;
-			int time1 = intTime / 60;
-			int time2 = intTime % 60;
+			int minutes = intTime / 60;
+			int seconds = intTime % 60;
 
 			// Counts 90, 80 … 0 and back to 90 every 0.1 s, a display effect not tied to real
 			// elapsed time.
@@ -58,7 +58,7 @@ public class Timer : MonoBehaviour {
 			} else {
 				milliseconds = 90;
 			}
-			text.text = string.Format ("{0:00}:{1:00}:{2:00}", time1, time2, milliseconds);
+			text.text = string.Format ("{0:00}:{1:00}:{2:00}", minutes, seconds, milliseconds);
 			text.alignment = TextAnchor.MiddleLeft;
 
 			// Over half the time is green, between a fifth and a half yellow, under a fifth red

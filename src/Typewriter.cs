@@ -85,11 +85,10 @@ public class Typewriter : MonoBehaviour
           starttyping=true;
           
         }
-        GameObject childManager = GameObject.Find("Main Camera").gameObject;
-        game_script game_state =  childManager.GetComponent<game_script>(); 
+        game_script gs = GameObject.Find("Main Camera").GetComponent<game_script>();
         // While paused, starttyping keeps its last value, but hiding the box stops the text from
         // being seen.
-        if(!game_state.pausestate){
+        if(!gs.pausestate){
             if(displaymissionbox == true)
             {
                 GameObject mission_box = GameObject.Find("Canvas").transform.Find("Mission Box").gameObject;

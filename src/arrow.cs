@@ -27,9 +27,6 @@ public class arrow : MonoBehaviour {
     int displaytime = 4;
 	// Update is called once per frame
 	void Update () {
-        GameObject gcamera = GameObject.Find("Main Camera");
-        game_script gamescripttag = gcamera.GetComponent<game_script>();
-
         if (active)
         {
             // Hides the arrow while paused or while the mission box is open; FixedUpdate

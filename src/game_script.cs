@@ -34,8 +34,8 @@ public class game_script : MonoBehaviour {
 	public bool followvehiclescript=true;
 	public bool switchobj;
 	bool police_helicoptermove;
-	float tempdirection1;
-	float tempdirection2;
+	float horizontaldirection;
+	float verticaldirection;
 
 	public int objectcount;
 	public bool[] objectstate;
@@ -360,26 +360,26 @@ public class game_script : MonoBehaviour {
 		// The velocity is set again on every physics step, so a held direction keeps its speed
 		// whatever forces act on the body.
 		if (vehicles [vehicleindex].name == "Police Helicopter") {
-			// Helicopters are driven by setting velocity directly. tempdirection1 comes from
-			// movevehicle, and tempdirection2 from joint1action, which stores -direction. The x
+			// Helicopters are driven by setting velocity directly. horizontaldirection comes from
+			// movevehicle, and verticaldirection from joint1action, which stores -direction. The x
 			// component is negated as well, and each model has its own speed factor.
-			vehicles [vehicleindex].transform.Find ("body").gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector3 (-7f * tempdirection1, -4f * tempdirection2, 0f);
+			vehicles [vehicleindex].transform.Find ("body").gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector3 (-7f * horizontaldirection, -4f * verticaldirection, 0f);
 		
 		} else if (vehicles [vehicleindex].name == "Cargo Helicopter") {
-			vehicles [vehicleindex].transform.Find ("body").gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector3 (-4.5f * tempdirection1, -3f * tempdirection2, 0f);
+			vehicles [vehicleindex].transform.Find ("body").gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector3 (-4.5f * horizontaldirection, -3f * verticaldirection, 0f);
 		} else if (vehicles [vehicleindex].name == "Cargo Helicopter Car") {
-			vehicles [vehicleindex].transform.Find ("body").gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector3 (-5.5f * tempdirection1, -3f * tempdirection2, 0f);
+			vehicles [vehicleindex].transform.Find ("body").gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector3 (-5.5f * horizontaldirection, -3f * verticaldirection, 0f);
 		} else if (vehicles [vehicleindex].name == "Water Helicopter") {
-			vehicles [vehicleindex].transform.Find ("body1").gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector3 (-4f * tempdirection1, -2.5f * tempdirection2, 0f);
+			vehicles [vehicleindex].transform.Find ("body1").gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector3 (-4f * horizontaldirection, -2.5f * verticaldirection, 0f);
 		} else if (vehicles [vehicleindex].name == "Container Ship") {
 			// Ships always get a fixed downward y speed of -5, and only x follows the input.
-			vehicles [vehicleindex].transform.Find ("body1").gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector3 (-3f * tempdirection1, -5f, 0f);
+			vehicles [vehicleindex].transform.Find ("body1").gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector3 (-3f * horizontaldirection, -5f, 0f);
 		} else if (vehicles [vehicleindex].name == "Container Ship Hook") {
-			vehicles [vehicleindex].transform.Find ("body1").gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector3 (-3f * tempdirection1, -5f, 0f);
+			vehicles [vehicleindex].transform.Find ("body1").gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector3 (-3f * horizontaldirection, -5f, 0f);
 		} else if (vehicles [vehicleindex].name == "Barge Boat") {
-			vehicles [vehicleindex].transform.Find ("body1").gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector3 (-30f * tempdirection1, -5f, 0f);
+			vehicles [vehicleindex].transform.Find ("body1").gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector3 (-30f * horizontaldirection, -5f, 0f);
 		} else if (vehicles [vehicleindex].name == "Tug Boat") {
-			vehicles [vehicleindex].transform.Find ("body").gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector3 (-3f * tempdirection1, -5f, 0f);
+			vehicles [vehicleindex].transform.Find ("body").gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector3 (-3f * horizontaldirection, -5f, 0f);
 		}
 
 		if(!switchobj){
@@ -484,24 +484,24 @@ public class game_script : MonoBehaviour {
 		displaycontrols ();
 
 		changehookbuttonstate ();
-		GameObject soundobj1 = GameObject.Find ("Canvas").transform.Find ("Pause Menu").Find ("music").Find ("cancel").gameObject;
+		GameObject musiccancel = GameObject.Find ("Canvas").transform.Find ("Pause Menu").Find ("music").Find ("cancel").gameObject;
 
 		if (PlayerPrefs.GetInt ("musicstatus") == 0) {
-			soundobj1.SetActive(false);
+			musiccancel.SetActive(false);
 
 		} else if(PlayerPrefs.GetInt ("musicstatus") == 1) {
-			soundobj1.SetActive(true);
+			musiccancel.SetActive(true);
 
 		}
 
 
-		GameObject soundobj2 = GameObject.Find ("Canvas").transform.Find ("Pause Menu").Find ("sound").Find ("cancel").gameObject;
+		GameObject soundcancel = GameObject.Find ("Canvas").transform.Find ("Pause Menu").Find ("sound").Find ("cancel").gameObject;
 
 		if (PlayerPrefs.GetInt ("soundstatus") == 0) {
-			soundobj2.SetActive(false);
+			soundcancel.SetActive(false);
 		
 		} else if(PlayerPrefs.GetInt ("soundstatus") == 1) {
-			soundobj2.SetActive(true);
+			soundcancel.SetActive(true);
 		}
 
 		// The Escape key, which is also the Android back key, toggles pause. It is ignored while
@@ -574,22 +574,22 @@ public class game_script : MonoBehaviour {
 	public void movevehicle (float direction) {
 		
 			if (vehicles [vehicleindex].name == "Police Helicopter") {
-			tempdirection1 = direction;
+			horizontaldirection = direction;
 
 			} else if (vehicles [vehicleindex].name == "Cargo Helicopter") {
-				tempdirection1 = direction;
+				horizontaldirection = direction;
 			} else if (vehicles [vehicleindex].name == "Cargo Helicopter Car") {
-				tempdirection1 = direction;
+				horizontaldirection = direction;
 			} else if (vehicles [vehicleindex].name == "Water Helicopter") {
-				tempdirection1 = direction;
+				horizontaldirection = direction;
 			} else if (vehicles [vehicleindex].name == "Container Ship") {
-				tempdirection1 = direction;
+				horizontaldirection = direction;
 			} else if (vehicles [vehicleindex].name == "Container Ship Hook") {
-				tempdirection1 = direction;
+				horizontaldirection = direction;
 			} else if (vehicles [vehicleindex].name == "Tug Boat") {
-				tempdirection1 = direction;
+				horizontaldirection = direction;
 			} else if (vehicles [vehicleindex].name == "Barge Boat") {
-				tempdirection1 = direction;
+				horizontaldirection = direction;
 			} else {
 				
 				var wheels = vehicles [vehicleindex].GetComponentsInChildren<WheelJoint2D> ();
@@ -829,13 +829,13 @@ public class game_script : MonoBehaviour {
 		} else if (vehicles [vehicleindex].name == "Police Helicopter") {
 			// For helicopters this control sets vertical speed, not a joint. The sign is flipped
 			// here and again in FixedUpdate, so the two negations cancel.
-			tempdirection2 = -direction;
+			verticaldirection = -direction;
 		} else if (vehicles [vehicleindex].name == "Cargo Helicopter") {
-			tempdirection2 = -direction;
+			verticaldirection = -direction;
 		} else if (vehicles [vehicleindex].name == "Cargo Helicopter Car") {
-			tempdirection2 = -direction;
+			verticaldirection = -direction;
 		} else if (vehicles [vehicleindex].name == "Water Helicopter") {
-			tempdirection2 = -direction;
+			verticaldirection = -direction;
 		} else if (vehicles [vehicleindex].name == "Firetruck") {
 			HingeJoint2D joint = vehicles [vehicleindex].transform.Find ("body1").gameObject.GetComponent<HingeJoint2D> ();
 			JointMotor2D motor = joint.motor;

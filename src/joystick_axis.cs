@@ -20,9 +20,9 @@ public class joystick_axis : MonoBehaviour
     private void OnTriggerEnter2D(Collider2D collision) {
         if(collision.gameObject.name == "head")
         {
-            GameObject objectcounter = GameObject.Find("Main Camera");
-            game_script scriptcounter = objectcounter.GetComponent<game_script>();
-            scriptcounter.joint1action(1.0f);
+            GameObject maincamera = GameObject.Find("Main Camera");
+            game_script gs = maincamera.GetComponent<game_script>();
+            gs.joint1action(1.0f);
         }
     }
 
@@ -33,9 +33,9 @@ public class joystick_axis : MonoBehaviour
     private void OnTriggerStay2D(Collider2D collision) {
         if(collision.gameObject.name == "head")
         {
-            GameObject objectcounter = GameObject.Find("Main Camera");
-            game_script scriptcounter = objectcounter.GetComponent<game_script>();
-            scriptcounter.joint1action(1.0f);
+            GameObject maincamera = GameObject.Find("Main Camera");
+            game_script gs = maincamera.GetComponent<game_script>();
+            gs.joint1action(1.0f);
         }
     }
 
@@ -45,9 +45,9 @@ public class joystick_axis : MonoBehaviour
     private void OnTriggerExit2D(Collider2D collision) {
         if(collision.gameObject.name == "head")
         {
-            GameObject objectcounter = GameObject.Find("Main Camera");
-            game_script scriptcounter = objectcounter.GetComponent<game_script>();
-            scriptcounter.joint1action(0.0f);
+            GameObject maincamera = GameObject.Find("Main Camera");
+            game_script gs = maincamera.GetComponent<game_script>();
+            gs.joint1action(0.0f);
         }
     }
 }

@@ -204,67 +204,67 @@ namespace UnityStandardAssets.CrossPlatformInput
             // joints unchanged that tick.
             if(angle < 120 & angle > 60)
             {
-                GameObject objectcounter = GameObject.Find("Main Camera");
-                game_script scriptcounter = objectcounter.GetComponent<game_script>(); 
-                scriptcounter.joint1action(1.0f);
-                scriptcounter.joint2action(0.0f);
+                GameObject maincamera = GameObject.Find("Main Camera");
+                game_script gs = maincamera.GetComponent<game_script>(); 
+                gs.joint1action(1.0f);
+                gs.joint2action(0.0f);
             }
 
             if(angle < 300 & angle > 240)
             {
-                GameObject objectcounter = GameObject.Find("Main Camera");
-                game_script scriptcounter = objectcounter.GetComponent<game_script>(); 
-                scriptcounter.joint1action(-1.0f);
-                scriptcounter.joint2action(0.0f);
+                GameObject maincamera = GameObject.Find("Main Camera");
+                game_script gs = maincamera.GetComponent<game_script>(); 
+                gs.joint1action(-1.0f);
+                gs.joint2action(0.0f);
             }
 
             if(angle < 60 & angle > 30)
             {
-                GameObject objectcounter = GameObject.Find("Main Camera");
-                game_script scriptcounter = objectcounter.GetComponent<game_script>(); 
-                scriptcounter.joint1action(1.0f);
-                scriptcounter.joint2action(1.0f);
+                GameObject maincamera = GameObject.Find("Main Camera");
+                game_script gs = maincamera.GetComponent<game_script>(); 
+                gs.joint1action(1.0f);
+                gs.joint2action(1.0f);
             }
 
             if(angle < 150 & angle > 120)
             {
-                GameObject objectcounter = GameObject.Find("Main Camera");
-                game_script scriptcounter = objectcounter.GetComponent<game_script>(); 
-                scriptcounter.joint1action(1.0f);
-                scriptcounter.joint2action(-1.0f);
+                GameObject maincamera = GameObject.Find("Main Camera");
+                game_script gs = maincamera.GetComponent<game_script>(); 
+                gs.joint1action(1.0f);
+                gs.joint2action(-1.0f);
             }
 
             if(angle < 240 & angle > 210)
             {
-                GameObject objectcounter = GameObject.Find("Main Camera");
-                game_script scriptcounter = objectcounter.GetComponent<game_script>(); 
-                scriptcounter.joint1action(-1.0f);
-                scriptcounter.joint2action(-1.0f);
+                GameObject maincamera = GameObject.Find("Main Camera");
+                game_script gs = maincamera.GetComponent<game_script>(); 
+                gs.joint1action(-1.0f);
+                gs.joint2action(-1.0f);
             }
 
             if(angle < 330 & angle > 300)
             {
-                GameObject objectcounter = GameObject.Find("Main Camera");
-                game_script scriptcounter = objectcounter.GetComponent<game_script>(); 
-                scriptcounter.joint1action(-1.0f);
-                scriptcounter.joint2action(1.0f);
+                GameObject maincamera = GameObject.Find("Main Camera");
+                game_script gs = maincamera.GetComponent<game_script>(); 
+                gs.joint1action(-1.0f);
+                gs.joint2action(1.0f);
             }
 
             if(angle < 210 & angle > 150)
             {
-                GameObject objectcounter = GameObject.Find("Main Camera");
-                game_script scriptcounter = objectcounter.GetComponent<game_script>(); 
-                scriptcounter.joint2action(-1.0f);
-                scriptcounter.joint1action(0.0f);
+                GameObject maincamera = GameObject.Find("Main Camera");
+                game_script gs = maincamera.GetComponent<game_script>(); 
+                gs.joint2action(-1.0f);
+                gs.joint1action(0.0f);
             }
 
             // Right covers 330..360 and 0..30, wrapping across 0.
             if((angle < 30 & angle > 0) || (angle < 360 & angle > 330))
             {
-                GameObject objectcounter = GameObject.Find("Main Camera");
-                game_script scriptcounter = objectcounter.GetComponent<game_script>(); 
-                scriptcounter.joint2action(1.0f);
-                scriptcounter.joint1action(0.0f);
+                GameObject maincamera = GameObject.Find("Main Camera");
+                game_script gs = maincamera.GetComponent<game_script>(); 
+                gs.joint2action(1.0f);
+                gs.joint1action(0.0f);
             }
         }
 
@@ -273,10 +273,10 @@ namespace UnityStandardAssets.CrossPlatformInput
         /// </summary>
         public void stopjoystickfunctions()
         {
-            GameObject objectcounter = GameObject.Find("Main Camera");
-            game_script scriptcounter = objectcounter.GetComponent<game_script>();
-            scriptcounter.joint1action(0.0f);
-            scriptcounter.joint2action(0.0f);
+            GameObject maincamera = GameObject.Find("Main Camera");
+            game_script gs = maincamera.GetComponent<game_script>();
+            gs.joint1action(0.0f);
+            gs.joint2action(0.0f);
         }
         /// <summary>
         /// Same reset as OnPointerUp, for use when no pointer release comes.
