@@ -44,7 +44,7 @@ public static class Program
     }
 
     // Runs one typed command; every command but wait, show and prefs lets one frame pass after it,
-// and a contact that starts two, so that a physics step (0.02 s) sends its first stay.
+    // and a contact that starts two, so that a physics step (0.02 s) sends its first stay.
     public static void Command(string line)
     {
         string[] w = line.Replace("\"", "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
