@@ -20,9 +20,7 @@ public class joystick_axis : MonoBehaviour
     private void OnTriggerEnter2D(Collider2D collision) {
         if(collision.gameObject.name == "head")
         {
-            GameObject maincamera = GameObject.Find("Main Camera");
-            game_script gs = maincamera.GetComponent<game_script>();
-            gs.joint1action(1.0f);
+            GameObject.Find("Main Camera").GetComponent<game_script>().joint1action(1.0f);
         }
     }
 
@@ -33,9 +31,7 @@ public class joystick_axis : MonoBehaviour
     private void OnTriggerStay2D(Collider2D collision) {
         if(collision.gameObject.name == "head")
         {
-            GameObject maincamera = GameObject.Find("Main Camera");
-            game_script gs = maincamera.GetComponent<game_script>();
-            gs.joint1action(1.0f);
+            GameObject.Find("Main Camera").GetComponent<game_script>().joint1action(1.0f);
         }
     }
 
@@ -45,9 +41,7 @@ public class joystick_axis : MonoBehaviour
     private void OnTriggerExit2D(Collider2D collision) {
         if(collision.gameObject.name == "head")
         {
-            GameObject maincamera = GameObject.Find("Main Camera");
-            game_script gs = maincamera.GetComponent<game_script>();
-            gs.joint1action(0.0f);
+            GameObject.Find("Main Camera").GetComponent<game_script>().joint1action(0.0f);
         }
     }
 }

@@ -204,56 +204,49 @@ namespace UnityStandardAssets.CrossPlatformInput
             // joints unchanged that tick.
             if(angle < 120 & angle > 60)
             {
-                GameObject maincamera = GameObject.Find("Main Camera");
-                game_script gs = maincamera.GetComponent<game_script>(); 
+                game_script gs = GameObject.Find("Main Camera").GetComponent<game_script>(); 
                 gs.joint1action(1.0f);
                 gs.joint2action(0.0f);
             }
 
             if(angle < 300 & angle > 240)
             {
-                GameObject maincamera = GameObject.Find("Main Camera");
-                game_script gs = maincamera.GetComponent<game_script>(); 
+                game_script gs = GameObject.Find("Main Camera").GetComponent<game_script>(); 
                 gs.joint1action(-1.0f);
                 gs.joint2action(0.0f);
             }
 
             if(angle < 60 & angle > 30)
             {
-                GameObject maincamera = GameObject.Find("Main Camera");
-                game_script gs = maincamera.GetComponent<game_script>(); 
+                game_script gs = GameObject.Find("Main Camera").GetComponent<game_script>(); 
                 gs.joint1action(1.0f);
                 gs.joint2action(1.0f);
             }
 
             if(angle < 150 & angle > 120)
             {
-                GameObject maincamera = GameObject.Find("Main Camera");
-                game_script gs = maincamera.GetComponent<game_script>(); 
+                game_script gs = GameObject.Find("Main Camera").GetComponent<game_script>(); 
                 gs.joint1action(1.0f);
                 gs.joint2action(-1.0f);
             }
 
             if(angle < 240 & angle > 210)
             {
-                GameObject maincamera = GameObject.Find("Main Camera");
-                game_script gs = maincamera.GetComponent<game_script>(); 
+                game_script gs = GameObject.Find("Main Camera").GetComponent<game_script>(); 
                 gs.joint1action(-1.0f);
                 gs.joint2action(-1.0f);
             }
 
             if(angle < 330 & angle > 300)
             {
-                GameObject maincamera = GameObject.Find("Main Camera");
-                game_script gs = maincamera.GetComponent<game_script>(); 
+                game_script gs = GameObject.Find("Main Camera").GetComponent<game_script>(); 
                 gs.joint1action(-1.0f);
                 gs.joint2action(1.0f);
             }
 
             if(angle < 210 & angle > 150)
             {
-                GameObject maincamera = GameObject.Find("Main Camera");
-                game_script gs = maincamera.GetComponent<game_script>(); 
+                game_script gs = GameObject.Find("Main Camera").GetComponent<game_script>(); 
                 gs.joint2action(-1.0f);
                 gs.joint1action(0.0f);
             }
@@ -261,8 +254,7 @@ namespace UnityStandardAssets.CrossPlatformInput
             // Right covers 330..360 and 0..30, wrapping across 0.
             if((angle < 30 & angle > 0) || (angle < 360 & angle > 330))
             {
-                GameObject maincamera = GameObject.Find("Main Camera");
-                game_script gs = maincamera.GetComponent<game_script>(); 
+                game_script gs = GameObject.Find("Main Camera").GetComponent<game_script>(); 
                 gs.joint2action(1.0f);
                 gs.joint1action(0.0f);
             }
@@ -273,8 +265,7 @@ namespace UnityStandardAssets.CrossPlatformInput
         /// </summary>
         public void stopjoystickfunctions()
         {
-            GameObject maincamera = GameObject.Find("Main Camera");
-            game_script gs = maincamera.GetComponent<game_script>();
+            game_script gs = GameObject.Find("Main Camera").GetComponent<game_script>();
             gs.joint1action(0.0f);
             gs.joint2action(0.0f);
         }
